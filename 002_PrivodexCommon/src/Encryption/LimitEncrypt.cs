@@ -1,0 +1,28 @@
+using System;
+
+namespace Privodex.Common.Encryption
+{
+    /// <summary>
+    /// 有效期加密类
+    /// </summary>
+    public class LimitEncrypt
+    {
+        /// <summary>
+        /// 加密-- 加密据此DateTime.now.Minute来生成特征字
+        /// </summary>
+        public static string EncryptByMinute(string oriStr)
+        {
+           string strIV= DESEncrypt.Encrypt(DateTime.Now.Minute.ToString()).Substring(6);
+           return DESEncrypt.Encrypt(oriStr, strIV);
+        }
+        /// <summary>
+        /// 解密-- 解密据此DateTime.now.Minute来生成特征字
+        /// </summary>
+        public static string DecryptByMinute(string OriStr)
+        {
+           string strIV = DESEncrypt.Encrypt(DateTime.Now.Minute.ToString()).Substring(6);
+           return DESEncrypt.Decrypt(OriStr, strIV);
+            
+        }
+    }
+}
