@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Diagnostics;
 
 
-using Privodex.Cache;
 
 namespace Privodex.Common
 {
