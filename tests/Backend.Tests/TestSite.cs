@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 using Xunit;
@@ -51,24 +56,35 @@ namespace Backend.Tests
         /// <summary>
         /// Makes HttpContext.Current a request for the page on the given host.
         /// </summary>
-        public static HttpContext Request(string host = "localhost:8080", string page = "Default.aspx", string query = "", params string[] headers)
+        public static HttpContext Request(string host = "localhost:8080", Dictionary<string, string> headers = null)
         {
-            var request = new HostRequest(page, query, host, headers);
-            HttpContext.Current = new HttpContext(request);
+            HttpContext.Current = new HttpContext(new HostRequest("Default.aspx", "", host, headers ?? new Dictionary<string, string>()));
             return HttpContext.Current;
         }
 
-        public static string Path2(string virtualPath)
+        /// <summary>
+        /// The physical path of a path under the web root.
+        /// </summary>
+        public static string Physical(string virtualPath)
         {
             return Root + virtualPath;
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         private class HostRequest : SimpleWorkerRequest
         {
             private readonly string host;
-            private readonly string[] headers;
+            private readonly Dictionary<string, string> headers;
 
-            public HostRequest(string page, string query, string host, string[] headers)
+            public HostRequest(string page, string query, string host, Dictionary<string, string> headers)
                 : base(page, query, new StringWriter())
             {
                 this.host = host;
@@ -77,7 +93,17 @@ namespace Backend.Tests
 
             public override string GetKnownRequestHeader(int index)
             {
-                return index == HeaderHost ? host : base.GetKnownRequestHeader(index);
+                if (index == HeaderHost)
+                {
+                    return host;
+                }
+                string value;
+                return headers.TryGetValue(GetKnownRequestHeaderName(index), out value) ? value : base.GetKnownRequestHeader(index);
+            }
+
+            public override string[][] GetUnknownRequestHeaders()
+            {
+                return headers.Where(h => GetKnownRequestHeaderIndex(h.Key) < 0).Select(h => new[] { h.Key, h.Value }).ToArray();
             }
 
             public override string GetServerName()
@@ -89,6 +115,49 @@ namespace Backend.Tests
             {
                 return host.Contains(":") ? int.Parse(host.Split(':')[1]) : 80;
             }
+        }
+    }
+
+    /// <summary>
+    /// An HTTP server on loopback that answers every request with one body and counts the requests.
+    /// </summary>
+    public sealed class LoopbackServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly byte[] body;
+        public int Hits;
+        public readonly string Url;
+
+        public LoopbackServer(byte[] body)
+        {
+            this.body = body;
+            Url = "http://127.0.0.1:" + TestSite.FreePort() + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                try
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    Interlocked.Increment(ref Hits);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
         }
     }
 }
