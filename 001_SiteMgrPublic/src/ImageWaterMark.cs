@@ -387,7 +387,22 @@ namespace SiteMgr.Public
         /// <param name="waterText"></param>
         public static void ToManyLeanWaterMarkText(string input, string output, List<string> waterText)
         {
-
+            Image srcImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Public.GetFullPath(input))));
+            var bitmap = new Bitmap(srcImage.Width, srcImage.Height, PixelFormat.Format24bppRgb);
+            var gSrcCanvas = Graphics.FromImage(bitmap);
+            gSrcCanvas.DrawImage(srcImage, 0, 0, srcImage.Width, srcImage.Height);
+            gSrcCanvas.Dispose();
+            // Each text is slanted across its own band, one band a text down the picture.
+            int bandHeight = srcImage.Height / waterText.Count;
+            for (int i = 0; i < waterText.Count; i++)
+            {
+                gSrcCanvas = Graphics.FromImage(bitmap);
+                gSrcCanvas.TranslateTransform(0, bandHeight * i);
+                DealLeanWatermarkText(gSrcCanvas, Public.GetFullPath(output), waterText[i], srcImage.Width, bandHeight, 0.07f);
+            }
+            bitmap.Save(Public.GetFullPath(output), ImageFormat.Jpeg);
+            bitmap.Dispose();
+            srcImage.Dispose();
         }
 
         /// <summary>

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -35,6 +38,11 @@ namespace Backend.Tests
         {
             string root = Path.Combine(Path.GetTempPath(), "backend-tests-" + Guid.NewGuid().ToString("N"));
             CopyTree(Path.Combine(RepoRoot, "example"), root);
+            // The code takes a path for a physical one only when it holds a drive (":\"), else it maps it
+            // under the web root or the current directory. The root's own path is linked back to the root,
+            // so that mapping a physical path finds the same file, as a Windows path would.
+            Directory.CreateDirectory(Path.GetDirectoryName(root + root));
+            Process.Start("ln", "-s " + root + " " + root + root).WaitForExit();
             AppDomain.CurrentDomain.SetData(".appPath", root + "/");
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             return root;
@@ -58,8 +66,71 @@ namespace Backend.Tests
         /// </summary>
         public static HttpContext Request(string host = "localhost:8080", Dictionary<string, string> headers = null)
         {
-            HttpContext.Current = new HttpContext(new HostRequest("Default.aspx", "", host, headers ?? new Dictionary<string, string>()));
+            HttpContext.Current = new HttpContext(new HostRequest("Default.aspx", "", host, headers ?? new Dictionary<string, string>(), null));
             return HttpContext.Current;
+        }
+
+        /// <summary>
+        /// Makes HttpContext.Current a multipart POST of one file, as a browser's upload form sends it.
+        /// </summary>
+        public static HttpPostedFile PostFile(string fileName, byte[] content)
+        {
+            string boundary = "----backendtests";
+            var body = new MemoryStream();
+            byte[] head = System.Text.Encoding.UTF8.GetBytes("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            byte[] tail = System.Text.Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
+            body.Write(head, 0, head.Length);
+            body.Write(content, 0, content.Length);
+            body.Write(tail, 0, tail.Length);
+            var headers = new Dictionary<string, string> { { "Content-Type", "multipart/form-data; boundary=" + boundary }, { "Content-Length", body.Length.ToString() } };
+            HttpContext.Current = new HttpContext(new HostRequest("Default.aspx", "", "localhost:8080", headers, body.ToArray()));
+            return HttpContext.Current.Request.Files["file"];
+        }
+
+        /// <summary>
+        /// Writes a picture of one colour, with an optional black block, in the format its name gives.
+        /// </summary>
+        public static void MakePicture(string file, int width, int height, Color color, Rectangle black = default(Rectangle))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (var bitmap = new Bitmap(width, height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(color);
+                    g.FillRectangle(Brushes.Black, black);
+                }
+                bitmap.Save(file, file.EndsWith(".png") ? ImageFormat.Png : ImageFormat.Jpeg);
+            }
+        }
+
+        public static Size SizeOf(string file)
+        {
+            using (var image = Image.FromStream(new MemoryStream(File.ReadAllBytes(file))))
+            {
+                return image.Size;
+            }
+        }
+
+        /// <summary>
+        /// The largest difference of any colour channel between two pictures, within an area.
+        /// </summary>
+        public static int Difference(string fileA, string fileB, Rectangle area)
+        {
+            using (var a = new Bitmap(new MemoryStream(File.ReadAllBytes(fileA))))
+            using (var b = new Bitmap(new MemoryStream(File.ReadAllBytes(fileB))))
+            {
+                int most = 0;
+                for (int x = area.Left; x < area.Right; x++)
+                {
+                    for (int y = area.Top; y < area.Bottom; y++)
+                    {
+                        Color ca = a.GetPixel(x, y), cb = b.GetPixel(x, y);
+                        most = Math.Max(most, Math.Max(Math.Abs(ca.R - cb.R), Math.Max(Math.Abs(ca.G - cb.G), Math.Abs(ca.B - cb.B))));
+                    }
+                }
+                return most;
+            }
         }
 
         /// <summary>
@@ -83,12 +154,29 @@ namespace Backend.Tests
         {
             private readonly string host;
             private readonly Dictionary<string, string> headers;
+            private readonly byte[] body;
 
-            public HostRequest(string page, string query, string host, Dictionary<string, string> headers)
+            public HostRequest(string page, string query, string host, Dictionary<string, string> headers, byte[] body)
                 : base(page, query, new StringWriter())
             {
                 this.host = host;
                 this.headers = headers;
+                this.body = body;
+            }
+
+            public override string GetHttpVerbName()
+            {
+                return body == null ? "GET" : "POST";
+            }
+
+            public override byte[] GetPreloadedEntityBody()
+            {
+                return body;
+            }
+
+            public override bool IsEntireEntityBodyIsPreloaded()
+            {
+                return true;
             }
 
             public override string GetKnownRequestHeader(int index)

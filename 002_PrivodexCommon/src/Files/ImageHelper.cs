@@ -27,7 +27,7 @@ namespace Privodex.Common.Files
                 for (int i = 0; i < frameCount; i++)
                 {
                     wzimg.SelectActiveFrame(FrameDimension.Page, i);//这句很重要
-                    wzimg.Save(jpegFileName + ".part" + i + ".jpg");
+                    wzimg.Save(jpegFileName + ".part" + i + ".jpg", ImageFormat.Jpeg);
                 }
                 width = wzimg.Width;
                 height = wzimg.Height * frameCount;
@@ -41,7 +41,7 @@ namespace Privodex.Common.Files
                     newimg.Dispose();
                     File.Delete(strFileName);//删除
                 }
-                bitmapResult.Save(jpegFileName);
+                bitmapResult.Save(jpegFileName, ImageFormat.Jpeg);
                 graphicsResult.Dispose();
                 bitmapResult.Dispose();
                 wzimg.Dispose();

@@ -488,7 +488,23 @@ namespace Privodex.Common.Files
         /// <param name="waterText"></param>
         public static void ToManyLeanWaterMarkText(string input, string output, List<string> waterText)
         {
-
+            output = DirFile.GetCurFullPath(output);
+            Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(DirFile.GetCurFullPath(input))));
+            Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
+            Graphics graphics = Graphics.FromImage(bitmap);
+            graphics.DrawImage(image, 0, 0, image.Width, image.Height);
+            graphics.Dispose();
+            // Each text is slanted across its own band, one band a text down the picture.
+            int bandHeight = image.Height / waterText.Count;
+            for (int i = 0; i < waterText.Count; i++)
+            {
+                graphics = Graphics.FromImage(bitmap);
+                graphics.TranslateTransform(0, bandHeight * i);
+                DealLeanWatermarkText(graphics, output, waterText[i], image.Width, bandHeight, 0.07F);
+            }
+            bitmap.Save(output, ImageFormat.Jpeg);
+            bitmap.Dispose();
+            image.Dispose();
         }
 
     }

@@ -125,7 +125,7 @@ namespace Privodex.Common.Files
                 case "HW":
                     if ((ow > width && oh > height))
                     {
-                        if (originalImage.Width / originalImage.Height > towidth / toheight)
+                        if ((double)originalImage.Width / (double)originalImage.Height > (double)towidth / (double)toheight)
                         {
                             towidth = originalImage.Width * height / originalImage.Height;
                         }
