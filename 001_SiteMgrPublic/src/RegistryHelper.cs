@@ -127,9 +127,12 @@ namespace SiteMgr.Public
             try
             {
                 local = Registry.LocalMachine;
+                // Checked before the Run key is opened here, since the check closes its own handle
+                // on that key, and Mono's registry shares one handle between all opened on a path.
+                bool isRegistered = IsHasSubKeyValue(applicationName);
                 key = local.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 // An existing entry is left unchanged, even if it points to another path.
-                if (!IsHasSubKeyValue(applicationName))
+                if (!isRegistered)
                 {
                     key.SetValue(applicationName, applicationPath);
                 }
@@ -161,8 +164,9 @@ namespace SiteMgr.Public
             try
             {
                 local = Registry.LocalMachine;
+                bool isRegistered = IsHasSubKeyValue(applicationName);
                 key = local.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-                if (IsHasSubKeyValue(applicationName))
+                if (isRegistered)
                 {
                     // Passing false keeps DeleteValue from throwing if the entry vanished
                     // meanwhile.

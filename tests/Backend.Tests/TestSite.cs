@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Web;
 using System.Web.Hosting;
@@ -36,6 +37,9 @@ namespace Backend.Tests
 
         private static string CopyWebRoot()
         {
+            // Outside a web server Mono's System.Web, once started, reads no web.config, so
+            // MailSender reads its settings now, from the test's App.config (the same as the site's).
+            RuntimeHelpers.RunClassConstructor(typeof(Privodex.Common.Email.MailSender).TypeHandle);
             string root = Path.Combine(Path.GetTempPath(), "backend-tests-" + Guid.NewGuid().ToString("N"));
             CopyTree(Path.Combine(RepoRoot, "example"), root);
             // The code takes a path for a physical one only when it holds a drive (":\"), else it maps it
@@ -43,6 +47,8 @@ namespace Backend.Tests
             // so that mapping a physical path finds the same file, as a Windows path would.
             Directory.CreateDirectory(Path.GetDirectoryName(root + root));
             Process.Start("ln", "-s " + root + " " + root + root).WaitForExit();
+            // Windows programs that the code runs (cacls, nbtstat) have stand-ins in stubs/.
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(RepoRoot, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             AppDomain.CurrentDomain.SetData(".appPath", root + "/");
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             return root;

@@ -97,7 +97,10 @@ namespace Privodex.Common.Email
         public void SendMails(string subject, string body)
         {
             string[] mailArray = StringPlus.GetSubStringList(StringPlus.ToDBC(to), ',');
-           
+            foreach (string mail in mailArray)
+            {
+                sendMail(smtpServer, 0, userName, pwd, authorName, userName, mail, subject, body);
+            }
         }
 
         public static string GetAfterUserRegisterBody(string userName,string inviteId,string mail)

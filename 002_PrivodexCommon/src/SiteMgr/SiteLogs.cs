@@ -5,6 +5,7 @@ using System.Xml;
 using System.IO;
 using System.Web;
 using System.Threading;
+using Privodex.Common.Files;
 
 namespace Privodex.Common.SiteMgr
 {
@@ -16,9 +17,9 @@ namespace Privodex.Common.SiteMgr
         public void CreateLogItem(Enum.EnumSiteLogsType enumSiteLogsType, string strFromUrl, string strFromIp,string strTitle, string strContent)
         {
 
-          // Only content containing this marker text is recorded; any other content returns here
-          // without touching the file system.
-          if (!strContent.Contains("正在中止线程"))
+          // Content holding the thread-abort message ("正在中止线程") is not recorded, since a
+          // redirect or Response.End aborts the thread and is no error; all other content is.
+          if (strContent.Contains("正在中止线程"))
               return;
 
             // One static lock covers every instance and the static admin overload, so two writers
@@ -110,7 +111,26 @@ namespace Privodex.Common.SiteMgr
 
         public void DeleteAnLog(string strFilePath, string strId)
         {
-
+            lock (lockHelper)
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(DirFile.GetCurFullPath(strFilePath));
+                XmlNode root = doc.SelectSingleNode("//SiteLogs");
+                XmlNode log = root.SelectSingleNode("Log[@Id='" + strId + "']");
+                if (log != null)
+                {
+                    root.RemoveChild(log);
+                }
+                // The file goes with its last Log.
+                if (root.SelectSingleNode("Log") == null)
+                {
+                    DeleteLogFile(strFilePath);
+                }
+                else
+                {
+                    doc.Save(DirFile.GetCurFullPath(strFilePath));
+                }
+            }
         }
         /// <summary>
         /// 删除日志文件
@@ -118,14 +138,23 @@ namespace Privodex.Common.SiteMgr
         /// <param name="strFilePath"></param>
         private void DeleteLogFile(string strFilePath)
         {
-
+            DirFile.DeleteFile(strFilePath);
         }
         public Dictionary<string, string> GetLogItemContent(string strFilePath, string strId)
         {
-      
-
-            return null;
-
+            XmlDocument doc = new XmlDocument();
+            doc.Load(DirFile.GetCurFullPath(strFilePath));
+            XmlNode log = doc.SelectSingleNode("//SiteLogs/Log[@Id='" + strId + "']");
+            if (log == null)
+            {
+                return null;
+            }
+            Dictionary<string, string> content = new Dictionary<string, string>();
+            foreach (XmlAttribute attr in log.Attributes)
+            {
+                content[attr.Name] = attr.Value;
+            }
+            return content;
         }
 
 
