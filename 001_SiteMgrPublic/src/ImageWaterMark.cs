@@ -30,7 +30,8 @@ namespace SiteMgr.Public
             int quality = webMgr.ImgQuality;
             string fontname = webMgr.WaterFont;
             int fontsize = webMgr.FontSize;
-            string watermarkFilename = Public.GetFullPath(webMgr.ImgWaterPath);
+            // AddImageSignPic maps this path under the current directory itself.
+            string watermarkFilename = webMgr.ImgWaterPath;
             float watermarkTransparency = webMgr.ImgWaterTransparency;
             string textColor = webMgr.WaterTextColor;
             int IsWatermark = webMgr.IsWatermark;
