@@ -319,6 +319,7 @@ namespace Privodex.Common.Controls
                 this.EnsureChildControls();
 
                 int score = Convert.ToInt32(eventArgument);
+                this.Score = score;
 
                 StarEventArgs args = new StarEventArgs();
                 args.Score = score;
