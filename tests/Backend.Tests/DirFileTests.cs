@@ -18,6 +18,7 @@ namespace Backend.Tests
             DirFile.SaveFile("文本 text", "/html/dirfile/a.txt");
             Assert.Equal("文本 text", File.ReadAllText(TestSite.Physical("/html/dirfile/a.txt")));
             Assert.True(DirFile.FileExists("/html/dirfile/a.txt"));
+            Assert.Equal("文本 text", DirFile.ReadFile("/html/dirfile/a.txt"));
             Assert.Equal(Encoding.UTF8.GetBytes("文本 text"), DirFile.GetBinaryFile(TestSite.Physical("/html/dirfile/a.txt")).Skip(3));
             Assert.True(DirFile.SaveFile(new byte[] { 1, 2, 3 }, TestSite.Physical("/html/dirfile/b.bin")));
             DirFile.DeleteFile("/html/dirfile/a.txt");
