@@ -14,7 +14,7 @@ namespace Privodex.Common
         /// <returns>绝对路径</returns>
         public static string GetMapPath(string strPath)
         {
-            return strPath.Contains(@":\") || strPath.Contains("://") ? strPath : HttpContext.Current.Server.MapPath(strPath);
+            return strPath.Contains(@":\") || strPath.Contains("://") || strPath.StartsWith(HttpRuntime.AppDomainAppPath) ? strPath : HttpContext.Current.Server.MapPath(strPath);
         }
     }
 }

@@ -19,8 +19,8 @@ namespace SiteMgrExample
             string picture = args[0];
             string thumbnail = "/html/thumbs/" + Path.GetFileNameWithoutExtension(picture) + ".jpg";
             Directory.CreateDirectory(Public.GetFullPath("/html/thumbs/"));
-            // Thumbnail first deletes an old thumbnail through Privodex.Common's DirFile, which maps
-            // a path without a drive letter in the web host: here the web root is the current directory.
+            // Thumbnail first deletes an old thumbnail through Privodex.Common's DirFile, which takes a
+            // path under the web host's root as physical: here the web root is the current directory.
             AppDomain.CurrentDomain.SetData(".appPath", Environment.CurrentDirectory + "/");
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             HttpContext.Current = new HttpContext(new SimpleWorkerRequest("", "", TextWriter.Null));

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -49,6 +48,13 @@ namespace Backend.Tests
             Assert.Equal(new Size(100, 100), TestSite.SizeOf(physical + "upload/" + month + "/100_100/" + name));
             Assert.Equal(new Size(600, 400), TestSite.SizeOf(physical + "upload/" + month + "/600_HW/" + name));
             Assert.True(IsRecorded(saved));
+
+            // _isWater 2 stamps each thumbnail instead of the original.
+            result = new UpLoad().fileSaveAs(TestSite.PostFile("photo.jpg", File.ReadAllBytes(physical + "photo.jpg")), 2, "USERS", false, "", dir + "thumbs");
+            name = Path.GetFileName(result);
+            TestSite.MakePicture(physical + "white.jpg", 600, 400, Color.White);
+            Assert.True(TestSite.Difference(physical + "photo.jpg", TestSite.Physical(result.Substring(2)), new Rectangle(851, 574, 40, 20)) < 20);
+            Assert.True(TestSite.Difference(physical + "white.jpg", physical + "thumbs/" + month + "/600_HW/" + name, new Rectangle(554, 376, 40, 20)) > 100);
         }
 
         [Fact]
@@ -148,9 +154,6 @@ namespace Backend.Tests
         [Fact]
         public void NetImg2LocalImgUrlDownloadsIntoTheSitesFolder()
         {
-            // Under IIS the site's base directory is its web root and this folder is made from it;
-            // the test host's base directory is its own, so the folder is made here.
-            Directory.CreateDirectory(TestSite.Physical("/html/Images/NetImg/"));
             byte[] picture = File.ReadAllBytes(TestSite.Physical("/images/watermark.png"));
             using (var server = new LoopbackServer(picture))
             {
@@ -163,16 +166,10 @@ namespace Backend.Tests
             Assert.Throws<ArgumentException>(() => ImageHelper.NetImg2LocalImgUrl("file:///etc/passwd", "local"));
         }
 
-        /// <summary>
-        /// The colours of a picture saved under a name with a backslash, which Mono's file calls
-        /// would take for a separator under MONO_IOMAP: a copy under a plain name is read.
-        /// </summary>
         private static HashSet<int> Colours(string file, ImageFormat format)
         {
-            string copy = Path.GetTempFileName();
-            Process.Start("cp", "\"" + file + "\" " + copy).WaitForExit();
             var colours = new HashSet<int>();
-            using (var image = new Bitmap(new MemoryStream(File.ReadAllBytes(copy))))
+            using (var image = new Bitmap(new MemoryStream(File.ReadAllBytes(file))))
             {
                 Assert.Equal(format.Guid, image.RawFormat.Guid);
                 for (int x = 0; x < image.Width; x++)
@@ -183,7 +180,6 @@ namespace Backend.Tests
                     }
                 }
             }
-            File.Delete(copy);
             return colours;
         }
 
@@ -191,19 +187,17 @@ namespace Backend.Tests
         public void QRCodeHoldsOnlyTheAskedColours()
         {
             Color dark = Color.FromArgb(255, 0, 0, 128), light = Color.FromArgb(255, 255, 255, 0);
-            // The folder is cut at the last backslash and made; under Mono the picture keeps the
-            // backslash in its own name, since only Windows takes it for a separator.
-            Privodex.Common.Files.QRCoder.ToCreateQRCoder("https://localhost/qr", dark, light, physical + "qr\\plain.bmp", ImageFormat.Bmp, pixelsPerModule: 4);
+            Privodex.Common.Files.QRCoder.ToCreateQRCoder("https://localhost/qr", dark, light, physical + "qr/plain.bmp", ImageFormat.Bmp, pixelsPerModule: 4);
             Assert.True(Directory.Exists(physical + "qr"));
-            Assert.Equal(new HashSet<int> { dark.ToArgb(), light.ToArgb() }, Colours(physical + "qr\\plain.bmp", ImageFormat.Bmp));
+            Assert.Equal(new HashSet<int> { dark.ToArgb(), light.ToArgb() }, Colours(physical + "qr/plain.bmp", ImageFormat.Bmp));
 
             Color iconColour = Color.FromArgb(255, 200, 0, 0);
             using (var icon = new Bitmap(40, 40))
             {
                 Graphics.FromImage(icon).Clear(iconColour);
-                Privodex.Common.Files.QRCoder.ToCreateQRCoder("https://localhost/qr", dark, light, physical + "qr\\icon.png", null, iconImg: icon, pixelsPerModule: 4);
+                Privodex.Common.Files.QRCoder.ToCreateQRCoder("https://localhost/qr", dark, light, physical + "qr/icon.png", null, iconImg: icon, pixelsPerModule: 4);
             }
-            HashSet<int> colours = Colours(physical + "qr\\icon.png", ImageFormat.Png);
+            HashSet<int> colours = Colours(physical + "qr/icon.png", ImageFormat.Png);
             Assert.Contains(iconColour.ToArgb(), colours);
             Assert.Contains(dark.ToArgb(), colours);
             Assert.Contains(light.ToArgb(), colours);

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using Privodex.Common.Config;
 using Privodex.Common.Files;
 using Xunit;
 
@@ -33,6 +34,25 @@ namespace Backend.Tests
             ImageWaterMark.ToWaterMark(dir + "in.jpg", dir + "out.jpg");
             Assert.True(TestSite.Difference(physical + "in.jpg", physical + "out.jpg", new Rectangle(356, 277, 40, 20)) > 100);
             Assert.True(TestSite.Difference(physical + "in.jpg", physical + "out.jpg", new Rectangle(0, 0, 300, 200)) < 20);
+
+            // IsWatermark 1 with WatermarkStatus 10 slants the site's text across the picture, in place
+            // as UpLoad calls it.
+            WebSetting site = SiteInfoConfig._WebSetting;
+            TestSite.MakePicture(physical + "black.jpg", 400, 300, Color.Black);
+            File.Copy(physical + "black.jpg", physical + "t10.jpg");
+            site.IsWatermark = 1;
+            site.WatermarkStatus = 10;
+            try
+            {
+                ImageWaterMark.ToWaterMark(dir + "t10.jpg", dir + "t10.jpg");
+            }
+            finally
+            {
+                site.IsWatermark = 2;
+                site.WatermarkStatus = 9;
+            }
+            Assert.True(TestSite.Difference(physical + "black.jpg", physical + "t10.jpg", new Rectangle(100, 100, 200, 100)) > 60);
+            Assert.False(File.Exists(physical + "t10_cache.jpg"));
         }
 
         [Fact]
@@ -44,7 +64,7 @@ namespace Backend.Tests
             ImageWaterMark.AddImageSignPic(dir + "in.jpg", dir + "sign.jpg", "/Template/Default/images/watermark.png", 3, 90, 10);
             Assert.True(TestSite.Difference(physical + "in.jpg", physical + "sign.jpg", new Rectangle(356, 3, 40, 20)) > 100);
             TestSite.MakePicture(physical + "black.jpg", 400, 300, Color.Black);
-            ImageWaterMark.AddLeanTextMark(dir + "black.jpg", physical + "lean.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5F);
+            ImageWaterMark.AddLeanTextMark(dir + "black.jpg", dir + "lean.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5F);
             Assert.True(TestSite.Difference(physical + "black.jpg", physical + "lean.jpg", new Rectangle(150, 120, 100, 60)) > 60);
         }
 
@@ -105,7 +125,7 @@ namespace Backend.Tests
         {
             TestSite.MakePicture(physical + "Original/c.jpg", 900, 600, Color.White);
             Thumbnail.MakeAllThumbnail(dir + "Original/c.jpg", dir, "c.jpg", "USERS", "");
-            Thumbnail.DeleteRedundanceFiles("USERS", dir + "Original\\c.jpg");
+            Thumbnail.DeleteRedundanceFiles("USERS", physical + "Original/c.jpg");
             Assert.False(File.Exists(physical + "Original/c.jpg"));
             Assert.False(File.Exists(physical + "100_100/c.jpg"));
             Assert.False(File.Exists(physical + "600_HW/c.jpg"));

@@ -8,17 +8,20 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// SiteMgr.Public's paths are relative to the current directory, the web root's copy here.
+    /// SiteMgr.Public maps the paths it reads (and some it writes) under the current directory, the web
+    /// root's copy here; the others are physical.
     /// </summary>
     public class SiteMgrImageTests
     {
+        private readonly string rel;
         private readonly string dir;
 
         public SiteMgrImageTests()
         {
             Environment.CurrentDirectory = TestSite.Root;
             TestSite.Request();
-            dir = TestSite.Physical("/sitemgr/" + Guid.NewGuid().ToString("N") + "/");
+            rel = "/sitemgr/" + Guid.NewGuid().ToString("N") + "/";
+            dir = TestSite.Physical(rel);
             Directory.CreateDirectory(dir);
         }
 
@@ -27,13 +30,13 @@ namespace Backend.Tests
         {
             TestSite.MakePicture(dir + "wide.jpg", 1200, 600, Color.White);
             TestSite.MakePicture(dir + "photo.jpg", 1200, 800, Color.White);
-            Thumbnail.MakeThumbnail(dir + "wide.jpg", dir + "hw.jpg", 300, 300, 90, "HW");
+            Thumbnail.MakeThumbnail(rel + "wide.jpg", dir + "hw.jpg", 300, 300, 90, "HW");
             Assert.Equal(new Size(300, 300), TestSite.SizeOf(dir + "hw.jpg"));
-            Thumbnail.MakeThumbnail(dir + "wide.jpg", dir + "cut.jpg", 300, 300, 90, "Cut");
+            Thumbnail.MakeThumbnail(rel + "wide.jpg", dir + "cut.jpg", 300, 300, 90, "Cut");
             Assert.Equal(new Size(300, 300), TestSite.SizeOf(dir + "cut.jpg"));
-            Thumbnail.MakeThumbnail(dir + "photo.jpg", dir + "w.jpg", 300, 300);
+            Thumbnail.MakeThumbnail(rel + "photo.jpg", dir + "w.jpg", 300, 300);
             Assert.Equal(new Size(300, 200), TestSite.SizeOf(dir + "w.jpg"));
-            Thumbnail.MakeThumbnail(dir + "photo.jpg", dir + "h.jpg", 300, 200, 90, "H");
+            Thumbnail.MakeThumbnail(rel + "photo.jpg", dir + "h.jpg", 300, 200, 90, "H");
             Assert.Equal(new Size(300, 200), TestSite.SizeOf(dir + "h.jpg"));
         }
 
@@ -41,7 +44,7 @@ namespace Backend.Tests
         public void ToWaterMarkStampsTheSitesPicture()
         {
             TestSite.MakePicture(dir + "in.jpg", 400, 300, Color.White);
-            ImageWaterMark.ToWaterMark(dir + "in.jpg", dir + "out.jpg");
+            ImageWaterMark.ToWaterMark(rel + "in.jpg", rel + "out.jpg");
             // The 40x20 stamp goes to the bottom right (position 9).
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "out.jpg", new Rectangle(356, 277, 40, 20)) > 100);
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "out.jpg", new Rectangle(0, 0, 300, 200)) < 20);
@@ -51,27 +54,23 @@ namespace Backend.Tests
         public void TextMarksChangeThePicture()
         {
             TestSite.MakePicture(dir + "in.jpg", 400, 300, Color.White);
-            ImageWaterMark.AddGeneralTextMark(dir + "in.jpg", dir + "text.jpg", "MARK", 1, 90, "DejaVu Sans", 30);
+            ImageWaterMark.AddGeneralTextMark(rel + "in.jpg", rel + "text.jpg", "MARK", 1, 90, "DejaVu Sans", 30);
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "text.jpg", new Rectangle(0, 0, 100, 40)) > 100);
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "text.jpg", new Rectangle(200, 150, 200, 150)) < 20);
 
             TestSite.MakePicture(dir + "black.jpg", 400, 300, Color.Black);
-            File.Copy(dir + "black.jpg", dir + "inplace.jpg");
-            ImageWaterMark.AddLeanTextMark(dir + "black.jpg", dir + "lean.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5f);
+            ImageWaterMark.AddLeanTextMark(rel + "black.jpg", dir + "lean.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5f);
             Assert.True(TestSite.Difference(dir + "black.jpg", dir + "lean.jpg", new Rectangle(150, 120, 100, 60)) > 60);
-            ImageWaterMark.AddLeanTextMark(dir + "inplace.jpg", dir + "inplace.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5f);
-            Assert.True(TestSite.Difference(dir + "black.jpg", dir + "inplace.jpg", new Rectangle(150, 120, 100, 60)) > 60);
-            Assert.False(File.Exists(dir + "inplace_cache.jpg"));
         }
 
         [Fact]
         public void ImageSignPicStampsOnlyASmallEnoughPicture()
         {
             TestSite.MakePicture(dir + "in.jpg", 400, 300, Color.White);
-            ImageWaterMark.AddImageSignPic(dir + "in.jpg", dir + "out.jpg", "/images/watermark.png", 1, 90, 10);
+            ImageWaterMark.AddImageSignPic(rel + "in.jpg", rel + "out.jpg", "/images/watermark.png", 1, 90, 10);
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "out.jpg", new Rectangle(4, 3, 40, 20)) > 100);
             TestSite.MakePicture(dir + "small.jpg", 100, 100, Color.White);
-            ImageWaterMark.AddImageSignPic(dir + "small.jpg", dir + "small-out.jpg", "/images/watermark.png", 1, 90, 10);
+            ImageWaterMark.AddImageSignPic(rel + "small.jpg", rel + "small-out.jpg", "/images/watermark.png", 1, 90, 10);
             Assert.False(File.Exists(dir + "small-out.jpg"));
         }
 
@@ -79,7 +78,7 @@ namespace Backend.Tests
         public void ManyLeanTextsAreDrawnInTheirOwnBands()
         {
             TestSite.MakePicture(dir + "in.jpg", 600, 600, Color.Black);
-            ImageWaterMark.ToManyLeanWaterMarkText(dir + "in.jpg", dir + "many.jpg", new List<string> { "FIRST LINE", "SECOND LINE", "THIRD LINE" });
+            ImageWaterMark.ToManyLeanWaterMarkText(rel + "in.jpg", rel + "many.jpg", new List<string> { "FIRST LINE", "SECOND LINE", "THIRD LINE" });
             for (int band = 0; band < 3; band++)
             {
                 Assert.True(TestSite.Difference(dir + "in.jpg", dir + "many.jpg", new Rectangle(200, band * 200 + 70, 200, 60)) > 10);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -18,7 +17,7 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// The example web root, copied once to a temporary folder, and requests on it.
+    /// The example web root, copied once to the tests' output folder, and requests on it.
     /// </summary>
     public static class TestSite
     {
@@ -40,13 +39,14 @@ namespace Backend.Tests
             // Outside a web server Mono's System.Web, once started, reads no web.config, so
             // MailSender reads its settings now, from the test's App.config (the same as the site's).
             RuntimeHelpers.RunClassConstructor(typeof(Privodex.Common.Email.MailSender).TypeHandle);
-            string root = Path.Combine(Path.GetTempPath(), "backend-tests-" + Guid.NewGuid().ToString("N"));
+            // As under a web host, the web root is the app domain's base directory (the tests' output
+            // folder); the example is copied into it, and what the jobs wrote in an earlier run is removed.
+            string root = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+            if (Directory.Exists(root + "/html"))
+            {
+                Directory.Delete(root + "/html", true);
+            }
             CopyTree(Path.Combine(RepoRoot, "example"), root);
-            // The code takes a path for a physical one only when it holds a drive (":\"), else it maps it
-            // under the web root or the current directory. The root's own path is linked back to the root,
-            // so that mapping a physical path finds the same file, as a Windows path would.
-            Directory.CreateDirectory(Path.GetDirectoryName(root + root));
-            Process.Start("ln", "-s " + root + " " + root + root).WaitForExit();
             // Windows programs that the code runs (cacls, nbtstat) have stand-ins in stubs/.
             Environment.SetEnvironmentVariable("PATH", Path.Combine(RepoRoot, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             AppDomain.CurrentDomain.SetData(".appPath", root + "/");

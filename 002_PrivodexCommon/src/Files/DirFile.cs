@@ -27,7 +27,7 @@ namespace Privodex.Common.Files
             {
                 return;
             }
-            string strdir = dir.Contains(@":\") || dir.Contains("://") ? dir : HttpContext.Current.Server.MapPath(dir);
+            string strdir = dir.Contains(@":\") || dir.Contains("://") || dir.StartsWith(HttpRuntime.AppDomainAppPath) ? dir : HttpContext.Current.Server.MapPath(dir);
             if (!Directory.Exists(strdir))
             {
                 Directory.CreateDirectory(strdir);
@@ -40,7 +40,7 @@ namespace Privodex.Common.Files
         /// <returns>true:存在 false:不存在</returns>
         public static bool FileExists(string dirFile)
         {
-            return File.Exists(dirFile.Contains(@":\") || dirFile.Contains(":/") ? dirFile : HttpContext.Current.Server.MapPath(dirFile)) ? true : false;
+            return File.Exists(dirFile.Contains(@":\") || dirFile.Contains(":/") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)) ? true : false;
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Privodex.Common.Files
         /// <returns>true:存在 false:不存在</returns>
         public static bool DirExists(string dirFile)
         {
-            return Directory.Exists(dirFile.Contains(@":\") || dirFile.Contains("://") ? dirFile : HttpContext.Current.Server.MapPath(dirFile)) ? true : false;
+            return Directory.Exists(dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)) ? true : false;
         }
         /// <summary>
         /// 创建指定物理路径的文件
@@ -58,7 +58,7 @@ namespace Privodex.Common.Files
         /// <param name="strFilePath">带物理路径的文件名,如:c:\\web1\\search.htm</param>
         public static void CreateFile(string strFilePath)//创建文件
         {
-            strFilePath = strFilePath.Contains(@":\") || strFilePath.Contains("://") ? strFilePath : HttpContext.Current.Server.MapPath(strFilePath);
+            strFilePath = strFilePath.Contains(@":\") || strFilePath.Contains("://") || strFilePath.StartsWith(HttpRuntime.AppDomainAppPath) ? strFilePath : HttpContext.Current.Server.MapPath(strFilePath);
             if (!File.Exists(strFilePath))
             {
                 File.Create(strFilePath);
@@ -73,7 +73,7 @@ namespace Privodex.Common.Files
         {
             try
             {
-                string dirfile = dirFile.Contains(@":\") || dirFile.Contains("://") ? dirFile : HttpContext.Current.Server.MapPath(dirFile);
+                string dirfile = dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile);
                 if (FileExists(dirfile))
                 {
                     using (StreamReader r = new StreamReader(dirfile,Encoding.UTF8))
@@ -103,7 +103,7 @@ namespace Privodex.Common.Files
         /// <param name="dirFile">要写入的文件名(绝对路径或相对于网站的根目录)</param>
         public static void SaveFile(string strText, string dirFile)
         {
-            StreamWriter sw = new StreamWriter((Stream)File.Create(dirFile.Contains(@":\") || dirFile.Contains("://") ? dirFile : HttpContext.Current.Server.MapPath(dirFile)),Encoding.UTF8);
+            StreamWriter sw = new StreamWriter((Stream)File.Create(dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)),Encoding.UTF8);
             sw.Write(strText);
             sw.Flush();
             sw.Close();
@@ -152,7 +152,7 @@ namespace Privodex.Common.Files
                 {
                     return;
                 }
-                string dirfile = dirFile.Contains(@":\") || dirFile.Contains("://") ? dirFile : HttpContext.Current.Server.MapPath(dirFile);
+                string dirfile = dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile);
                 if (File.Exists(dirfile))
                 {
                     //删除
@@ -331,7 +331,7 @@ namespace Privodex.Common.Files
                 {
                     return;
                 }
-                string strDir = oldDir.Contains(@":\") || oldDir.Contains("://") ? oldDir : HttpContext.Current.Server.MapPath(oldDir);
+                string strDir = oldDir.Contains(@":\") || oldDir.Contains("://") || oldDir.StartsWith(HttpRuntime.AppDomainAppPath) ? oldDir : HttpContext.Current.Server.MapPath(oldDir);
                 if (Directory.Exists(strDir))
                 {
                     DirectoryInfo dir = new DirectoryInfo(strDir);
@@ -395,7 +395,7 @@ namespace Privodex.Common.Files
         public static string GetCurFullPath(string curPath)
         {
             string filePath = curPath;
-            if (!curPath.Contains(":"))
+            if (!curPath.Contains(":") && !curPath.StartsWith(HttpRuntime.AppDomainAppPath))
             {
                 filePath = HttpContext.Current.Server.MapPath(curPath);
             }

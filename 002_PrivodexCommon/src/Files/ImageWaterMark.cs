@@ -325,6 +325,8 @@ namespace Privodex.Common.Files
         /// <param name="opacityValue">透明度</param>
         public static void AddLeanTextMark(string imgPath, string fileSavePath, string watermarkText, int watermarkStatus, int quality, string fontname, int fontsize, string colorValue = "#111111", float opacityValue = 0.07F)
         {
+            imgPath = DirFile.GetCurFullPath(imgPath);
+            fileSavePath = DirFile.GetCurFullPath(fileSavePath);
             using (Image image = Image.FromFile(DirFile.GetCurFullPath(imgPath)))
             {
                 PropertyItem[] propertyItems = image.PropertyItems;

@@ -44,7 +44,7 @@ namespace Privodex.Common.Files
                     }
                 }
             }
-            DirFile.CreateDir(savePath.Substring(0, savePath.LastIndexOf(@"\")));
+            DirFile.CreateDir(System.IO.Path.GetDirectoryName(savePath));
             bitmap.Save(savePath, imgFt);
             return bitmap;
         }

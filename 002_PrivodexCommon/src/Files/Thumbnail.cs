@@ -526,8 +526,8 @@ namespace Privodex.Common.Files
             }
             foreach (FilesConfig.UploadFileInfo filinfo in FilesConfig._UploadFileInfo[strModuleName].Values)
             {
-                string before = strOriginalImagePath.Substring(0, strOriginalImagePath.LastIndexOf("Original\\"));
-                string filename = strOriginalImagePath.Substring(strOriginalImagePath.LastIndexOf("\\") + 1, strOriginalImagePath.Length - strOriginalImagePath.LastIndexOf("\\") - 1);
+                string before = strOriginalImagePath.Substring(0, strOriginalImagePath.LastIndexOf("Original" + Path.DirectorySeparatorChar));
+                string filename = Path.GetFileName(strOriginalImagePath);
                 string afterDirName = filinfo.DirName;
                 string strSmallImagePath = before + afterDirName + "/" + filename;
                 strSmallImagePath = DirFile.GetCurFullPath(strSmallImagePath);
