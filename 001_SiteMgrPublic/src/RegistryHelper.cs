@@ -57,7 +57,7 @@ namespace SiteMgr.Public
             // is none.
             foreach(string KeyName in Registry.GetSubKeyNames())
             {
-                if (KeyName == name)
+                if (string.Equals(KeyName, name, StringComparison.OrdinalIgnoreCase))
                 {
                     Registry.DeleteSubKeyTree(name);
                 }

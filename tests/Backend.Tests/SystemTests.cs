@@ -124,10 +124,9 @@ namespace Backend.Tests
             Assert.Equal("", registry.GetRegistryData(Registry.CurrentUser, subkey, "Missing"));
             Assert.True(registry.IsRegistryExist(Registry.CurrentUser, subkey, "Name", "Value"));
             Assert.False(registry.IsRegistryExist(Registry.CurrentUser, subkey, "Name", "Other"));
-            // Mono's registry keeps key names in lower case, so the name to delete is given so.
-            registry.SetRegistryData(Registry.CurrentUser, subkey + "\\child", "Name", "Value", RegistryValueKind.String);
-            registry.DeleteRegist(Registry.CurrentUser, subkey, "child");
-            Assert.Null(Registry.CurrentUser.OpenSubKey(subkey + "\\child"));
+            registry.SetRegistryData(Registry.CurrentUser, subkey + "\\Child", "Name", "Value", RegistryValueKind.String);
+            registry.DeleteRegist(Registry.CurrentUser, subkey, "Child");
+            Assert.Null(Registry.CurrentUser.OpenSubKey(subkey + "\\Child"));
             Assert.Equal("Value", registry.GetRegistryData(Registry.CurrentUser, subkey, "Name"));
             Registry.CurrentUser.DeleteSubKeyTree(subkey);
         }
