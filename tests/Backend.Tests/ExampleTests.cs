@@ -47,7 +47,11 @@ namespace Backend.Tests
         [Fact]
         public void TheSiteServesItsPageStarsVotesAndUploads()
         {
-            string site = Path.Combine(Path.GetTempPath(), "example-site-" + Guid.NewGuid().ToString("N"));
+            // The site lies in a folder that other users cannot enter, as a clone in root's home does.
+            string home = Path.Combine(Path.GetTempPath(), "example-home-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            Process.Start("chmod", "700 " + home).WaitForExit();
+            string site = home + "/site";
             TestSite.CopyTree(Path.Combine(TestSite.RepoRoot, "example"), site);
             int port = TestSite.FreePort(), fastcgi = TestSite.FreePort();
             string conf = File.ReadAllText(site + "/nginx.conf").Replace("listen 127.0.0.1:8080;", "listen 127.0.0.1:" + port + ";").Replace("fastcgi_pass 127.0.0.1:9000;", "fastcgi_pass 127.0.0.1:" + fastcgi + ";");
