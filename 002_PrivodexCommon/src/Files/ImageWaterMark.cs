@@ -327,7 +327,7 @@ namespace Privodex.Common.Files
         {
             imgPath = DirFile.GetCurFullPath(imgPath);
             fileSavePath = DirFile.GetCurFullPath(fileSavePath);
-            using (Image image = Image.FromFile(DirFile.GetCurFullPath(imgPath)))
+            using (Image image = Image.FromFile(imgPath))
             {
                 PropertyItem[] propertyItems = image.PropertyItems;
                 byte value = 0;
