@@ -193,9 +193,11 @@ namespace SiteMgr.Public
         /// <param name="colorValue"></param>
         public static void AddLeanTextMark(string imgPath, string fileSavePath, string watermarkText, int watermarkStatus, int quality, string fontname, int fontsize, string colorValue = "#111111", float opacityValue = 0.07f)
         {
+            imgPath = Public.GetFullPath(imgPath);
+            fileSavePath = Public.GetFullPath(fileSavePath);
             // Image.FromFile keeps the file open until srcImage is disposed, which the in-place
             // branch does before deleting it.
-            using (var srcImage = Image.FromFile(Public.GetFullPath(imgPath)))
+            using (var srcImage = Image.FromFile(imgPath))
             {
                 var proItems = srcImage.PropertyItems;
 

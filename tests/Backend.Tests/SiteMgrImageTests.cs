@@ -59,8 +59,10 @@ namespace Backend.Tests
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "text.jpg", new Rectangle(200, 150, 200, 150)) < 20);
 
             TestSite.MakePicture(dir + "black.jpg", 400, 300, Color.Black);
-            ImageWaterMark.AddLeanTextMark(rel + "black.jpg", dir + "lean.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5f);
+            TestSite.MakePicture(dir + "lean.jpg", 400, 300, Color.Black);
+            ImageWaterMark.AddLeanTextMark(rel + "lean.jpg", rel + "lean.jpg", "MARK", 10, 90, "DejaVu Sans", 30, "#111111", 0.5f);
             Assert.True(TestSite.Difference(dir + "black.jpg", dir + "lean.jpg", new Rectangle(150, 120, 100, 60)) > 60);
+            Assert.False(File.Exists(dir + "lean_cache.jpg"));
         }
 
         [Fact]
