@@ -390,6 +390,7 @@ namespace SiteMgr.Public
         /// <param name="waterText"></param>
         public static void ToManyLeanWaterMarkText(string input, string output, List<string> waterText)
         {
+            output = Public.GetFullPath(output);
             Image srcImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(Public.GetFullPath(input))));
             var bitmap = new Bitmap(srcImage.Width, srcImage.Height, PixelFormat.Format24bppRgb);
             var gSrcCanvas = Graphics.FromImage(bitmap);
@@ -401,9 +402,9 @@ namespace SiteMgr.Public
             {
                 gSrcCanvas = Graphics.FromImage(bitmap);
                 gSrcCanvas.TranslateTransform(0, bandHeight * i);
-                DealLeanWatermarkText(gSrcCanvas, Public.GetFullPath(output), waterText[i], srcImage.Width, bandHeight, 0.07f);
+                DealLeanWatermarkText(gSrcCanvas, output, waterText[i], srcImage.Width, bandHeight, 0.07f);
             }
-            bitmap.Save(Public.GetFullPath(output), ImageFormat.Jpeg);
+            bitmap.Save(output, ImageFormat.Jpeg);
             bitmap.Dispose();
             srcImage.Dispose();
         }
