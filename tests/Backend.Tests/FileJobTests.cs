@@ -68,6 +68,10 @@ namespace Backend.Tests
             Assert.Equal("notes", File.ReadAllText(TestSite.Physical(saved)));
             Assert.False(Directory.Exists(physical + "docs/" + DateTime.Now.ToString("yyyyMM") + "/100_100"));
             Assert.True(IsRecorded(saved));
+            // A type that the site's WebFileType does not list, such as a server page, is refused unsaved.
+            file = TestSite.PostFile("page.aspx", Encoding.UTF8.GetBytes("<%= 6 * 7 %>"));
+            Assert.Equal("-1$不允许上传该类型的文件！", new UpLoad().fileSaveAs(file, 0, "USERS", false, "", dir + "pages/"));
+            Assert.False(Directory.Exists(physical + "pages"));
         }
 
         [Fact]

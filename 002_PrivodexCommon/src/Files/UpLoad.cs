@@ -5,6 +5,7 @@ using System.IO;
 using Privodex.Common.Files;
 using Privodex.Common.SiteMgr;
 using Privodex.Common.Enum;
+using Privodex.Common.Config;
 
 namespace Privodex.Common.Files
 {
@@ -33,6 +34,9 @@ namespace Privodex.Common.Files
             try
             {
                 string fileExt = _postedFile.FileName.Substring(_postedFile.FileName.LastIndexOf(".") + 1);
+                //只保存站点允许的文件类型
+                if (!DirFile.CheckFileExt(SiteInfoConfig._WebSetting.WebFileType, fileExt))
+                    return "-1$不允许上传该类型的文件！";
                 bool bGraphFlag = DirFile.CheckFileExt("BMP|JPEG|JPG|GIF|PNG|TIFF", fileExt);
 
                 //保存资源文件或者非图片文件
