@@ -41,17 +41,19 @@ namespace Privodex.Common
             try
             {
                 string result = string.Empty;
-                if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_REAL_IP"] != null)
+                //只信任内网代理转发来的代理头，外网客户端自带的代理头不算
+                bool isFromProxy = IsInnerIP(System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"]);
+                if (isFromProxy && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_REAL_IP"] != null)
                 {
                     result = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_REAL_IP"].ToString();
                 }
-                else if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
+                else if (isFromProxy && System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
                 {
                     result = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
                 }
                 else if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null)
                 {
-                    result = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+                    result = System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"].ToString();
                 }
                 else
                 {

@@ -18,6 +18,8 @@ namespace Backend.Tests
             Assert.Equal("10.2.2.2", Public.GetClientIP());
             TestSite.Request();
             Assert.Equal("127.0.0.1", Public.GetClientIP());
+            TestSite.Request(headers: new Dictionary<string, string> { { "Via", "1.1 proxy" } });
+            Assert.Equal("127.0.0.1", Public.GetClientIP());
         }
 
         [Fact]
@@ -27,6 +29,9 @@ namespace Backend.Tests
             Assert.False(Public.ValidateIP("192.168.*.*"));
             Assert.True(Public.ValidateIP("10.*.*.*"));
             Assert.True(Public.ValidateIP(" "));
+            // A client outside the inner network that names another address in the headers is still refused.
+            TestSite.Request(headers: new Dictionary<string, string> { { "REMOTE_ADDR", "203.0.113.5" }, { "X-Real-IP", "10.1.1.1" }, { "X-Forwarded-For", "10.2.2.2" } });
+            Assert.False(Public.ValidateIP("203.0.113.*"));
         }
 
         [Fact]

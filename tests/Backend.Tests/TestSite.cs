@@ -200,6 +200,12 @@ namespace Backend.Tests
                 return headers.Where(h => GetKnownRequestHeaderIndex(h.Key) < 0).Select(h => new[] { h.Key, h.Value }).ToArray();
             }
 
+            public override string GetRemoteAddress()
+            {
+                string value;
+                return headers.TryGetValue("REMOTE_ADDR", out value) ? value : base.GetRemoteAddress();
+            }
+
             public override string GetServerName()
             {
                 return host.Split(':')[0];
