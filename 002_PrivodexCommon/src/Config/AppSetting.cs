@@ -77,8 +77,9 @@ namespace Privodex.Common.Config
                 // With managed thread id 12 on "a.b:81" this gives "12a_b_81_Authority". The key
                 // is rebuilt on every read, so a value set through the setter is replaced at the
                 // next get.
-                _strsitekey4thread = System.Threading.Thread.CurrentThread.ManagedThreadId.ToString() + url_Authority + "_Authority";
-                return _strsitekey4thread;
+                url_Authority = System.Threading.Thread.CurrentThread.ManagedThreadId.ToString() + url_Authority + "_Authority";
+                _strsitekey4thread = url_Authority;
+                return url_Authority;
             }
             set
             {
