@@ -79,6 +79,8 @@ namespace Backend.Tests
                 Assert.Contains("<h1 id=\"siteName\">Example Site</h1>", page);
                 Assert.Contains("<div class='Privodexpager'", page);
                 Assert.Contains("width:78px", page);
+                // Each star of the vote control fills the control's current layer.
+                Assert.Contains("onmouseover=\"omover(&#39;postStars_divCur&#39;,7)\"", page);
                 string css = Regex.Match(page, "<link href=\"(/WebResource.axd[^\"]*)\"").Groups[1].Value.Replace("&amp;", "&");
                 string js = Regex.Match(page, "<script type='text/javascript' src='(/WebResource.axd[^']*)'").Groups[1].Value;
                 string png = Regex.Match(page, "background-image:url\\((/WebResource.axd[^)]*)\\)").Groups[1].Value.Replace("&amp;", "&");

@@ -277,9 +277,9 @@ namespace Privodex.Common.Controls
 
             TableCell cellTwo = table.Rows[0].Cells[1];
 
-            Panel panelBack = (Panel)cellTwo.Controls[0].Controls[1];
+            Panel panelBack = (Panel)cellTwo.Controls[0];
 
-            Panel panelCurrent = (Panel)panelBack.Controls[0];
+            Panel panelCurrent = (Panel)panelBack.Controls[1];
 
             HtmlGenericControl list = (HtmlGenericControl)cellTwo.Controls[0].Controls[0];
 
