@@ -76,6 +76,8 @@ namespace Backend.Tests
             string linked = PrivodexPager.GetNetPager(30, 10, 2, 5, "/list.aspx?type=1&page=4", ".html");
             Assert.Contains("<a href='/list.aspx?type=1&page=1'>首页</a>", linked);
             Assert.Contains("<a href='/list.aspx?type=1&page=3'>后页</a>", linked);
+            // The other query parameters stay, wherever the page parameter stood.
+            Assert.Contains("<a href='/list.aspx?type=1&sort=new&page=3'>后页</a>", PrivodexPager.GetNetPager(30, 10, 2, 5, "/list.aspx?type=1&page=4&sort=new", ".html"));
             Assert.Contains("<a href='/news.aspx?page=2'", PrivodexPager.GetNetPager(30, 10, 1, 5, "/news.aspx", ""));
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.Web;
 using System.Web.UI;
@@ -116,11 +117,10 @@ namespace Privodex.Common.Controls
         /// <param name="strUrlSuffix">url后缀</param>
         public static string GetNetPager(int rowSum, int pageSize, int curPageIndex, int iCountNum, string strUrl, string strUrlSuffix)
         {
-            //加入分页特有的url名称部分
+            //加入分页特有的url名称部分：去掉原有的page参数，保留其余参数，page放在最后
             if (strUrl.Contains("page="))
-                strUrl = strUrl.Substring(0, strUrl.IndexOf("page=") + 5);
-            else
-                strUrl += strUrl.Contains("?") ? "&page=" : "?page=";
+                strUrl = Regex.Replace(strUrl, "(?<=[?&])page=[^&]*&?", "").TrimEnd('?', '&');
+            strUrl += strUrl.Contains("?") ? "&page=" : "?page=";
 
             decimal size = Math.Ceiling(decimal.Parse(rowSum.ToString()) / decimal.Parse(pageSize.ToString()));
             int totalPage = rowSum == 0 ? 0 : Convert.ToInt32(size);
