@@ -53,6 +53,19 @@ namespace Backend.Tests
             }
             Assert.True(TestSite.Difference(physical + "black.jpg", physical + "t10.jpg", new Rectangle(100, 100, 200, 100)) > 60);
             Assert.False(File.Exists(physical + "t10_cache.jpg"));
+
+            // IsWatermark 3 writes the faint slanted text and then stamps the picture on the same output.
+            site.IsWatermark = 3;
+            try
+            {
+                ImageWaterMark.ToWaterMark(dir + "black.jpg", dir + "both.jpg");
+            }
+            finally
+            {
+                site.IsWatermark = 2;
+            }
+            Assert.True(TestSite.Difference(physical + "black.jpg", physical + "both.jpg", new Rectangle(100, 100, 200, 100)) > 5);
+            Assert.True(TestSite.Difference(physical + "black.jpg", physical + "both.jpg", new Rectangle(356, 277, 40, 20)) > 100);
         }
 
         [Fact]

@@ -57,7 +57,7 @@ namespace Privodex.Common.Files
                 case 3:
                     //图片水印和文字
                     AddLeanTextMark(serverFileName, waterImageFile, waterText, watermarkStatus, quality, waterFont, fontSize, waterTextColor, 0.04f);
-                    AddImageSignPic(serverFileName, waterImageFile, imgWatermarkPath, watermarkStatus, quality, watermarkTransparency);
+                    AddImageSignPic(waterImageFile, waterImageFile, imgWatermarkPath, watermarkStatus, quality, watermarkTransparency);
                     break;
             }
         }
