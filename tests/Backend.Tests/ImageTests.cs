@@ -157,6 +157,7 @@ namespace Backend.Tests
             }
             Assert.Equal(new Size(100, 100), TestSite.SizeOf(physical + "100_100/d.jpg"));
             Assert.Equal("{\"status\": 0, \"msg\": \"该文件不是图片！\"}", Thumbnail.CropSaveAs(dir + "notes.txt", 1, 1, 1, 1, 0, 0));
+            Assert.Equal("{\"status\": 0, \"msg\": \"该文件不是图片！\"}", Thumbnail.CropSaveAs(dir + "Original/missing.jpg", 200, 200, 200, 200, 100, 100));
         }
 
         [Fact]

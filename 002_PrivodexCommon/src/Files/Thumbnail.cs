@@ -339,6 +339,11 @@ namespace Privodex.Common.Files
                     stream.Close(); //关闭流
                 }
             }
+            //网络图片或原图不存在时没有可裁剪的图片
+            if (buff == null)
+            {
+                return "{\"status\": 0, \"msg\": \"该文件不是图片！\"}";
+            }
 
             //生成缩略图
             buff = MakeThumbnailImage(buff, fileExt, maxWidth, maxHeight, cropWidth, cropHeight, X, Y);
