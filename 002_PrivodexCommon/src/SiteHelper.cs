@@ -36,7 +36,11 @@ namespace Privodex.Common
         public void ToReStartIIS()
         {
             ServiceController sc = new ServiceController("iisadmin");
-            sc.Start();
+            //服务已在运行时Start会抛出异常
+            if (sc.Status == ServiceControllerStatus.Stopped)
+            {
+                sc.Start();
+            }
             HttpRuntime.UnloadAppDomain();
             Process.Start("iisreset");
         }
