@@ -21,6 +21,9 @@ namespace Backend.Tests
             Assert.Equal("文本 text", DirFile.ReadFile("/html/dirfile/a.txt"));
             Assert.Equal(Encoding.UTF8.GetBytes("文本 text"), DirFile.GetBinaryFile(TestSite.Physical("/html/dirfile/a.txt")).Skip(3));
             Assert.True(DirFile.SaveFile(new byte[] { 1, 2, 3 }, TestSite.Physical("/html/dirfile/b.bin")));
+            // CreateFile leaves the new file closed, so it can be written at once.
+            DirFile.CreateFile("/html/dirfile/c.txt");
+            File.WriteAllText(TestSite.Physical("/html/dirfile/c.txt"), "c");
             DirFile.DeleteFile("/html/dirfile/a.txt");
             Assert.False(DirFile.FileExists("/html/dirfile/a.txt"));
             Assert.Equal("", DirFile.ReadFile("/html/dirfile/a.txt"));

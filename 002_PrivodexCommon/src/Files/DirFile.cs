@@ -61,7 +61,7 @@ namespace Privodex.Common.Files
             strFilePath = strFilePath.Contains(@":\") || strFilePath.Contains("://") || strFilePath.StartsWith(HttpRuntime.AppDomainAppPath) ? strFilePath : HttpContext.Current.Server.MapPath(strFilePath);
             if (!File.Exists(strFilePath))
             {
-                File.Create(strFilePath);
+                File.Create(strFilePath).Close();
             }
         }
         /// <summary>
