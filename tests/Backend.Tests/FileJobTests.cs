@@ -166,6 +166,10 @@ namespace Backend.Tests
                 Assert.Equal(picture, File.ReadAllBytes(TestSite.Physical("/html/Images/NetImg/" + name + ".png")));
                 Assert.Matches("^http://localhost:8080/html/Images/NetImg/[0-9]{16}\\.png$", ImageHelper.NetImg2LocalImgUrl(server.Url + "a.png"));
             }
+            // A download that fails throws, and leaves no picture behind.
+            string failed = Guid.NewGuid().ToString("N");
+            Assert.Throws<System.Net.WebException>(() => ImageHelper.NetImg2LocalImgUrl("http://127.0.0.1:" + TestSite.FreePort() + "/a.png", failed));
+            Assert.False(File.Exists(TestSite.Physical("/html/Images/NetImg/" + failed + ".png")));
             Assert.Throws<ArgumentException>(() => ImageHelper.NetImg2LocalImgUrl("http://127.0.0.1/a.png", "../../escape"));
             Assert.Throws<ArgumentException>(() => ImageHelper.NetImg2LocalImgUrl("file:///etc/passwd", "local"));
         }

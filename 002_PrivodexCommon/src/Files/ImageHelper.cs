@@ -175,8 +175,15 @@ namespace Privodex.Common.Files
                 responseStream.Close();
                 webResponse.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                //下载失败时删除不完整的图片并把错误交给调用者
+                if (fso != null)
+                {
+                    fso.Close();
+                    File.Delete(imgFilePath);
+                }
+                throw;
             }
             finally
             {
