@@ -47,15 +47,20 @@ namespace Privodex.Common.Command
             myPro.StartInfo.CreateNoWindow = true;
 
             myPro.Start();
+            // Stderr is read in the background and dropped, so the child cannot block on a full
+            // error pipe while stdout is read.
+            myPro.BeginErrorReadLine();
 
-            // With a null comfirm nothing is written, and stdin stays open.
+            // With a null comfirm nothing is written; stdin is then closed, so a child that reads
+            // to its end does not wait for more.
             if (comfirm != null)
             {
                 myPro.StandardInput.WriteLine(comfirm);
             }
+            myPro.StandardInput.Close();
 
             // Stdout is read to the end before waiting for exit, so the child cannot block on a
-            // full output pipe. Stderr is redirected but never read.
+            // full output pipe.
             string result = myPro.StandardOutput.ReadToEnd();
 
             myPro.WaitForExit();
