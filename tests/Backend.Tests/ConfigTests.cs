@@ -24,10 +24,11 @@ namespace Backend.Tests
             Assert.Equal("Example Site", SiteInfoConfig._WebSetting.SiteName);
             try
             {
-                SaveSiteName("Renamed Site");
+                SaveSiteName("Renamed Site", "2");
                 var doc = new XmlDocument();
                 doc.Load(TestSite.Physical("/xmlconfig/SitesInfo.config"));
                 Assert.Equal("Renamed Site", doc.SelectSingleNode("//Sites/Site/SiteName").InnerText);
+                Assert.Equal("2", doc.SelectSingleNode("//Sites/Site/MainSiteId").InnerText);
                 Assert.Equal("Renamed Site", SiteInfoConfig._SiteInfoList[0].SiteName);
                 // The cached site depends on the file, so the edit reaches the next read.
                 Assert.True(WaitForSiteName("Renamed Site"));
@@ -39,12 +40,13 @@ namespace Backend.Tests
             }
         }
 
-        private static void SaveSiteName(string name)
+        private static void SaveSiteName(string name, string mainSiteId = "1")
         {
             var doc = new XmlDocument();
             doc.Load(TestSite.Physical("/xmlconfig/SitesInfo.config"));
             WebSetting site = SiteInfoConfig.ToIniModel(doc.SelectSingleNode("//Sites/Site"));
             site.SiteName = name;
+            site.MainSiteId = mainSiteId;
             new SiteInfoConfig().SaveConfig(site);
         }
 

@@ -184,6 +184,7 @@ namespace Privodex.Common.Config
             xnSite["SiteIndexTitle"].InnerText = mode.SiteIndexTitle;
             xnSite["SiteId"].InnerText = mode.SiteId.ToString();
             xnSite["SitesList"].InnerText = mode.SitesList;
+            xnSite["MainSiteId"].InnerText = mode.MainSiteId;
             xnSite["BackHomeUrl"].InnerText = mode.BackHomeUrl;
             xnSite["SiteUrl"].InnerText = mode.SiteUrl;
             xnSite["IssueType"].InnerText = mode.IssueType.ToString();
