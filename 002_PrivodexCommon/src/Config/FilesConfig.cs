@@ -50,39 +50,44 @@ namespace Privodex.Common.Config
         public static Dictionary<string, Dictionary<string, UploadFileInfo>> GetDicFileInfo()
         {
             Dictionary<string, Dictionary<string, UploadFileInfo>> dicFiles = new Dictionary<string, Dictionary<string, UploadFileInfo>>();
-            LoadXmlFile();
-            XmlNodeList xnlModuleArray = _xmlDocu.SelectNodes("//Modules/Module");
-            foreach (XmlNode xn in xnlModuleArray)
+            // One load and read of the shared document at a time, so no request reloads it while
+            // another reads its nodes.
+            lock (_xmlDocu)
             {
-                string strp_modelname = xn.Attributes["Name"].InnerText;
-                string serverName = xn.Attributes["Server"].InnerText;
-                string originalDir = xn.Attributes["OriginalDir"].InnerText;
-                Dictionary<string, UploadFileInfo> tmpInfo = new Dictionary<string, UploadFileInfo>();
-                // Each module's dictionary starts with an entry for the module itself, with
-                // IsImage false and no DirName or size. A child whose Name equals the module name
-                // replaces it, and later duplicate child names replace earlier ones.
-                tmpInfo[strp_modelname] = new UploadFileInfo { Name = strp_modelname, ServerName = serverName, OriginalDir = originalDir, IsImage = false };
-                // Every child of a Module must be an element with Name, DirName, Width, Height and
-                // Priority attributes; a missing attribute throws.
-                foreach (XmlNode xntemp in xn.ChildNodes)
+                LoadXmlFile();
+                XmlNodeList xnlModuleArray = _xmlDocu.SelectNodes("//Modules/Module");
+                foreach (XmlNode xn in xnlModuleArray)
                 {
-                    UploadFileInfo info = new UploadFileInfo();
-                    info.Name = xntemp.Attributes["Name"].InnerText;
-                    info.ServerName = serverName;
-                    info.OriginalDir = originalDir;
-                    // Any non-blank child Name marks the entry as an image.
-                    info.IsImage = string.IsNullOrWhiteSpace(info.Name) ? false : true;
-                    info.DirName = xntemp.Attributes["DirName"].InnerText;
-                    string widthtemp = xntemp.Attributes["Width"].InnerText;
-                    // A blank Width or Height becomes 0; non-numeric text makes int.Parse throw
-                    // FormatException.
-                    info.Width = int.Parse(string.IsNullOrWhiteSpace(widthtemp) ? "0" : widthtemp);
-                    string heighttemp = xntemp.Attributes["Height"].InnerText;
-                    info.Height = int.Parse(string.IsNullOrWhiteSpace(heighttemp) ? "0" : heighttemp);
-                    info.Priority = xntemp.Attributes["Priority"].InnerText;
-                    tmpInfo[info.Name] = info;
+                    string strp_modelname = xn.Attributes["Name"].InnerText;
+                    string serverName = xn.Attributes["Server"].InnerText;
+                    string originalDir = xn.Attributes["OriginalDir"].InnerText;
+                    Dictionary<string, UploadFileInfo> tmpInfo = new Dictionary<string, UploadFileInfo>();
+                    // Each module's dictionary starts with an entry for the module itself, with
+                    // IsImage false and no DirName or size. A child whose Name equals the module name
+                    // replaces it, and later duplicate child names replace earlier ones.
+                    tmpInfo[strp_modelname] = new UploadFileInfo { Name = strp_modelname, ServerName = serverName, OriginalDir = originalDir, IsImage = false };
+                    // Every child of a Module must be an element with Name, DirName, Width, Height and
+                    // Priority attributes; a missing attribute throws.
+                    foreach (XmlNode xntemp in xn.ChildNodes)
+                    {
+                        UploadFileInfo info = new UploadFileInfo();
+                        info.Name = xntemp.Attributes["Name"].InnerText;
+                        info.ServerName = serverName;
+                        info.OriginalDir = originalDir;
+                        // Any non-blank child Name marks the entry as an image.
+                        info.IsImage = string.IsNullOrWhiteSpace(info.Name) ? false : true;
+                        info.DirName = xntemp.Attributes["DirName"].InnerText;
+                        string widthtemp = xntemp.Attributes["Width"].InnerText;
+                        // A blank Width or Height becomes 0; non-numeric text makes int.Parse throw
+                        // FormatException.
+                        info.Width = int.Parse(string.IsNullOrWhiteSpace(widthtemp) ? "0" : widthtemp);
+                        string heighttemp = xntemp.Attributes["Height"].InnerText;
+                        info.Height = int.Parse(string.IsNullOrWhiteSpace(heighttemp) ? "0" : heighttemp);
+                        info.Priority = xntemp.Attributes["Priority"].InnerText;
+                        tmpInfo[info.Name] = info;
+                    }
+                    dicFiles[strp_modelname] = tmpInfo;
                 }
-                dicFiles[strp_modelname] = tmpInfo;
             }
             return dicFiles;
         }
