@@ -42,12 +42,13 @@ namespace SiteMgr.Public
                 case 0:
                     break;
                 case 1:
-                    // Only the whole-page position gives the slanted caption, and the configured
-                    // transparency goes straight in as its alpha factor, without the 1-10
-                    // rescaling AddImageSignPic applies.
+                    // Only the whole-page position gives the slanted caption; the configured
+                    // transparency is read as AddImageSignPic reads it (1-10 as tenths, below 1 as
+                    // the factor itself, above 10 as 0.5) to give its alpha factor.
                     if (watermarkStatus == (int)EnumWaterMarkLocation.OneInAllPage)
                     {
-                        AddLeanTextMark(serverFileName, waterImageFile, waterText, watermarkStatus, quality, fontname, fontsize, textColor, watermarkTransparency);
+                        float opacity = watermarkTransparency > 10 ? 0.5f : watermarkTransparency >= 1 ? watermarkTransparency / 10.0f : watermarkTransparency;
+                        AddLeanTextMark(serverFileName, waterImageFile, waterText, watermarkStatus, quality, fontname, fontsize, textColor, opacity);
                     }
                     else
                     {

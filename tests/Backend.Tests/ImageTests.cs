@@ -40,8 +40,10 @@ namespace Backend.Tests
             WebSetting site = SiteInfoConfig._WebSetting;
             TestSite.MakePicture(physical + "black.jpg", 400, 300, Color.Black);
             File.Copy(physical + "black.jpg", physical + "t10.jpg");
+            // Transparency 7 of 10 leaves the white text at about 0.7 of white.
             site.IsWatermark = 1;
             site.WatermarkStatus = 10;
+            site.ImgWaterTransparency = 7;
             try
             {
                 ImageWaterMark.ToWaterMark(dir + "t10.jpg", dir + "t10.jpg");
@@ -50,8 +52,9 @@ namespace Backend.Tests
             {
                 site.IsWatermark = 2;
                 site.WatermarkStatus = 9;
+                site.ImgWaterTransparency = 10;
             }
-            Assert.True(TestSite.Difference(physical + "black.jpg", physical + "t10.jpg", new Rectangle(100, 100, 200, 100)) > 60);
+            Assert.InRange(TestSite.Difference(physical + "black.jpg", physical + "t10.jpg", new Rectangle(100, 100, 200, 100)), 100, 220);
             Assert.False(File.Exists(physical + "t10_cache.jpg"));
 
             // IsWatermark 3 writes the faint slanted text and then stamps the picture on the same output.

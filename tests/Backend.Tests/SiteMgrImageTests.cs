@@ -48,6 +48,17 @@ namespace Backend.Tests
             // The 40x20 stamp goes to the bottom right (position 9).
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "out.jpg", new Rectangle(356, 277, 40, 20)) > 100);
             Assert.True(TestSite.Difference(dir + "in.jpg", dir + "out.jpg", new Rectangle(0, 0, 300, 200)) < 20);
+
+            // Slanted text over the whole page, at transparency 7 of 10: about 0.7 of white.
+            string site = Path.Combine(Path.GetTempPath(), "sitemgr-" + Guid.NewGuid().ToString("N"));
+            TestSite.CopyTree(Path.Combine(TestSite.RepoRoot, "example/xmlconfig"), site + "/xmlconfig");
+            string config = File.ReadAllText(site + "/xmlconfig/SitesInfo.config");
+            config = config.Replace("<IsWatermark>2</IsWatermark>", "<IsWatermark>1</IsWatermark>").Replace("<WatermarkStatus>9</WatermarkStatus>", "<WatermarkStatus>10</WatermarkStatus>");
+            File.WriteAllText(site + "/xmlconfig/SitesInfo.config", config.Replace("<ImgWaterTransparency>10</ImgWaterTransparency>", "<ImgWaterTransparency>7</ImgWaterTransparency>"));
+            Environment.CurrentDirectory = site;
+            TestSite.MakePicture(site + "/black.jpg", 400, 300, Color.Black);
+            ImageWaterMark.ToWaterMark("/black.jpg", "/lean.jpg");
+            Assert.InRange(TestSite.Difference(site + "/black.jpg", site + "/lean.jpg", new Rectangle(100, 100, 200, 100)), 100, 220);
         }
 
         [Fact]

@@ -41,8 +41,9 @@ namespace Privodex.Common.Files
                     //文字水印
                     if (watermarkStatus == 10)
                     {
-                        // 全屏平铺水印文本
-                        AddLeanTextMark(serverFileName, waterImageFile, waterText, watermarkStatus, quality, waterFont, fontSize, waterTextColor, watermarkTransparency);
+                        // 全屏平铺水印文本，透明度与图片水印一样按1--10取十分之几
+                        float opacity = watermarkTransparency > 10 ? 0.5F : watermarkTransparency >= 1 ? watermarkTransparency / 10.0F : watermarkTransparency;
+                        AddLeanTextMark(serverFileName, waterImageFile, waterText, watermarkStatus, quality, waterFont, fontSize, waterTextColor, opacity);
                     }
                     else
                     {
