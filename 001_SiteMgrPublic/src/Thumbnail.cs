@@ -172,14 +172,14 @@ namespace SiteMgr.Public
                 //计算矩形的建实际大小
                 rcWidth = bitmap.Height * imgWidth / imgHeight;
                 starty = 0;
-                startx = (bitmap.Width - imgWidth) / 2;
+                startx = (bitmap.Width - rcWidth) / 2;
             }
             else
             {
                 rcWidth = bitmap.Width;
                 rcHeight = bitmap.Width * height / imgWidth;
                 startx = 0;
-                starty = (bitmap.Height - imgHeight) / 2;
+                starty = (bitmap.Height - rcHeight) / 2;
             }
 
             Image newBitmap = new Bitmap(imgWidth, imgHeight);

@@ -107,6 +107,14 @@ namespace Backend.Tests
                 Assert.True(hw.GetPixel(190, 150).R < 60);
                 Assert.True(hw.GetPixel(212, 150).R > 200);
             }
+            // A source smaller than the box is cropped about its centre, where its black stripe is.
+            TestSite.MakePicture(physical + "small.jpg", 200, 100, Color.White, new Rectangle(75, 0, 50, 100));
+            Thumbnail.MakeThumbnail(dir + "small.jpg", physical + "small-hw.jpg", 300, 300, "HW");
+            using (var small = new Bitmap(physical + "small-hw.jpg"))
+            {
+                Assert.True(small.GetPixel(150, 150).R < 60);
+                Assert.True(small.GetPixel(30, 150).R > 200);
+            }
             Thumbnail.MakeThumbnail(dir + "in.jpg", physical + "w.jpg", 300, 300, "W");
             Assert.Equal(new Size(300, 200), TestSite.SizeOf(physical + "w.jpg"));
             Thumbnail.MakeThumbnail(dir + "in.jpg", physical + "h.jpg", 300, 300, "H");

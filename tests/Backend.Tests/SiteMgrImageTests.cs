@@ -32,6 +32,14 @@ namespace Backend.Tests
             TestSite.MakePicture(dir + "photo.jpg", 1200, 800, Color.White);
             Thumbnail.MakeThumbnail(rel + "wide.jpg", dir + "hw.jpg", 300, 300, 90, "HW");
             Assert.Equal(new Size(300, 300), TestSite.SizeOf(dir + "hw.jpg"));
+            // A source smaller than the box is cropped about its centre, where its black stripe is.
+            TestSite.MakePicture(dir + "small.jpg", 200, 100, Color.White, new Rectangle(75, 0, 50, 100));
+            Thumbnail.MakeThumbnail(rel + "small.jpg", dir + "small-hw.jpg", 300, 300, 90, "HW");
+            using (var small = new Bitmap(dir + "small-hw.jpg"))
+            {
+                Assert.True(small.GetPixel(150, 150).R < 60);
+                Assert.True(small.GetPixel(30, 150).R > 200);
+            }
             Thumbnail.MakeThumbnail(rel + "wide.jpg", dir + "cut.jpg", 300, 300, 90, "Cut");
             Assert.Equal(new Size(300, 300), TestSite.SizeOf(dir + "cut.jpg"));
             Thumbnail.MakeThumbnail(rel + "photo.jpg", dir + "w.jpg", 300, 300);

@@ -258,14 +258,14 @@ namespace Privodex.Common.Files
                 oh = bitmap.Height;
                 ow = bitmap.Height * towidth / toheight;
                 y = 0;
-                x = (bitmap.Width - towidth) / 2;
+                x = (bitmap.Width - ow) / 2;
             }
             else
             {
                 ow = bitmap.Width;
                 oh = bitmap.Width * height / towidth;
                 x = 0;
-                y = (bitmap.Height - toheight) / 2;
+                y = (bitmap.Height - oh) / 2;
             }
 
             //新建一个bmp图片
