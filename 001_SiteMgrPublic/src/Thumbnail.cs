@@ -123,10 +123,13 @@ namespace SiteMgr.Public
             g.DrawImage(imgOri, new Rectangle(0, 0, imgWidth, imgHeight),
                             new Rectangle(startx, starty, rcWidth, rcHeight),
                             GraphicsUnit.Pixel);
+            g.Dispose();
 
             if (mode == "HW")
             {
-                image = GetCutImageByHW(mode, image, width, height);
+                Image cutImage = GetCutImageByHW(mode, image, width, height);
+                image.Dispose();
+                image = cutImage;
             }
 
 
@@ -134,7 +137,9 @@ namespace SiteMgr.Public
             encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, quality);
             ImageCodecInfo imageCodecInfo = GetImageCodecInfo(ImageFormat.Jpeg);
             //保存缩略图
-            image = image.GetThumbnailImage(image.Width, image.Height, null, new System.IntPtr(0));
+            Image thumbImage = image.GetThumbnailImage(image.Width, image.Height, null, new System.IntPtr(0));
+            image.Dispose();
+            image = thumbImage;
             try
             {
                 image.Save(thumbnailToFile, imageCodecInfo, encoderParameters);
@@ -196,6 +201,7 @@ namespace SiteMgr.Public
             newGraphics.DrawImage(bitmap, new Rectangle(0, 0, imgWidth, imgHeight),
                             new Rectangle(startx, starty, rcWidth, rcHeight),
                             GraphicsUnit.Pixel);
+            newGraphics.Dispose();
 
             return newBitmap;
         }
