@@ -20,11 +20,12 @@ namespace SiteMgr.Public
         public string GetRegistryData(RegistryKey root, string subkey, string name)
         {
             string RegData = "";
-            RegistryKey Root = root.OpenSubKey(subkey, true);
+            RegistryKey Root = root.OpenSubKey(subkey, false);
             if (Root != null)
             {
                 // A missing subkey or value both yield an empty string.
                 RegData = Root.GetValue(name, "").ToString();
+                Root.Close();
             }
             return RegData;
         }
@@ -40,7 +41,9 @@ namespace SiteMgr.Public
         public void SetRegistryData(RegistryKey rootKey, string subkey, string appName, string value, RegistryValueKind regValueKind)
         {
             // Any missing part of the subkey path is created first.
-            rootKey.CreateSubKey(subkey).SetValue(appName, value, regValueKind);
+            RegistryKey key = rootKey.CreateSubKey(subkey);
+            key.SetValue(appName, value, regValueKind);
+            key.Close();
         }
         /// <summary>
         /// 删除注册表项
@@ -62,6 +65,7 @@ namespace SiteMgr.Public
                     Registry.DeleteSubKeyTree(name);
                 }
             }
+            Registry.Close();
         }
         /// <summary>
         /// 判断是否已是存在的注册表项
@@ -201,9 +205,10 @@ namespace SiteMgr.Public
             try
             {
                 local = Registry.LocalMachine;
-                key = local.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+                // Opened for reading only; a missing Run key means nothing is set.
+                key = local.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 // Any value under the name counts, whatever path it holds.
-                Object obj = key.GetValue(applicationName);
+                Object obj = key == null ? null : key.GetValue(applicationName);
                 if (obj == null)
                 {
                     return false;
