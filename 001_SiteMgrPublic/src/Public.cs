@@ -16,10 +16,11 @@ namespace SiteMgr.Public
         public static string GetFullPath(string oriPath)
         {
             // A path without ':' counts as relative and is appended to the current directory
-            // exactly as given; no separator is inserted between them.
+            // as given, less a leading '~' (the application root); no separator is inserted
+            // between them.
             if (!oriPath.Contains(':'))
             {
-                return Environment.CurrentDirectory + oriPath;
+                return Environment.CurrentDirectory + oriPath.TrimStart('~');
             }
             else
             {

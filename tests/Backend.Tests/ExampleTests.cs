@@ -127,7 +127,7 @@ namespace Backend.Tests
                 Assert.True(stamp.R > 150 && stamp.G < 90, stamp.ToString());
             }
             DateTime now = DateTime.Now;
-            Assert.Contains("=>thumbnail /html/thumbs/sample.jpg made from /images/sample.png", File.ReadAllText(root + "~/Logss/" + now.ToString("yyyyMMdd") + "/" + now.ToString("yyyy-MM-dd") + "_1.txt"));
+            Assert.Contains("=>thumbnail /html/thumbs/sample.jpg made from /images/sample.png", File.ReadAllText(root + "/Logss/" + now.ToString("yyyyMMdd") + "/" + now.ToString("yyyy-MM-dd") + "_1.txt"));
         }
     }
 }

@@ -108,8 +108,8 @@ namespace Backend.Tests
             Environment.CurrentDirectory = TestSite.Root;
             DateTime now = DateTime.Now;
             SiteMgr.Public.Public.CreateTxtLog("manager detail");
-            // "~/Logss/" is appended to the current directory as it stands.
-            Assert.Contains("=>manager detail", File.ReadAllText(TestSite.Root + "~/Logss/" + now.ToString("yyyyMMdd") + "/" + now.ToString("yyyy-MM-dd") + "_1.txt"));
+            // "~/Logss/" is the Logss folder in the current directory.
+            Assert.Contains("=>manager detail", File.ReadAllText(TestSite.Root + "/Logss/" + now.ToString("yyyyMMdd") + "/" + now.ToString("yyyy-MM-dd") + "_1.txt"));
             SiteMgr.Public.Logs.CreateThreadTxtLog("watch detail", "watch");
             Assert.Contains("Details   :watch detail", File.ReadAllText(TestSite.Root + "/Logs/" + now.Year + "-" + now.Month + "-" + now.Day + "-watch.txt"));
         }
