@@ -144,8 +144,12 @@ namespace SiteMgr.Public
 
             // The white copy, drawn first and 1 px down-right, sits behind the coloured text as a
             // shadow.
-            g.DrawString(watermarkText, drawFont, new SolidBrush(Color.White), xpos + 1, ypos + 1);
-            g.DrawString(watermarkText, drawFont, new SolidBrush(ColorTranslator.FromHtml(colorValue)), xpos, ypos);
+            using (SolidBrush shadowBrush = new SolidBrush(Color.White), textBrush = new SolidBrush(ColorTranslator.FromHtml(colorValue)))
+            {
+                g.DrawString(watermarkText, drawFont, shadowBrush, xpos + 1, ypos + 1);
+                g.DrawString(watermarkText, drawFont, textBrush, xpos, ypos);
+            }
+            drawFont.Dispose();
 
             ImageCodecInfo[] arrayICI = ImageCodecInfo.GetImageEncoders();
             ImageCodecInfo jpegICI = null;
@@ -308,6 +312,10 @@ namespace SiteMgr.Public
             SizeF crSize = new SizeF();
             for (int i = 0; i < size.Length; i++)
             {
+                if (font != null)
+                {
+                    font.Dispose();
+                }
                 font = new Font("微软雅黑", size[i], FontStyle.Bold);
                 crSize = gSrcCanvas.MeasureString(watermarkText, font);
                 if ((int)(crSize.Width) < (int)diagonalLength * 0.9)
@@ -343,6 +351,7 @@ namespace SiteMgr.Public
             Brush textBrush = new SolidBrush(Color.FromArgb(255, Color.White));
             textAreaBitmapDrawing.DrawString(watermarkText, font, textBrush, textPointF.X, textPointF.Y, StringFormat.GenericDefault);
             textBrush.Dispose();
+            font.Dispose();
             // 9.保存对画布的修改，  
             textAreaBitmapDrawing.Save();
             textAreaBitmapDrawing.Dispose();
@@ -375,7 +384,7 @@ namespace SiteMgr.Public
                 ColorMatrix wmColorMatrix = new ColorMatrix(colorMatrixElements);
                 imgAttributes.SetColorMatrix(wmColorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
                 //9. 将绘制了文字的临时画布输出至原始图片文件  
-                gSrcCanvas.DrawImage(textAreaBitmap, new Rectangle(10, 10, textAreaBitmap.Width, textAreaBitmap.Height), 0, 0, textAreaBitmap.Width, textAreaBitmap.Height, GraphicsUnit.Pixel, imgAttributes);
+                gSrcCanvas.DrawImage(textAreaBitmap, new Rectangle(0, 0, textAreaBitmap.Width, textAreaBitmap.Height), 0, 0, textAreaBitmap.Width, textAreaBitmap.Height, GraphicsUnit.Pixel, imgAttributes);
                 // This disposes the caller's canvas; callers may only save the bitmap after this
                 // call.
                 gSrcCanvas.Dispose();
@@ -430,6 +439,7 @@ namespace SiteMgr.Public
             // Without the watermark file nothing is written to filename.
             if (!System.IO.File.Exists(watermarkFilename))
             {
+                img.Dispose();
                 return;
             }
             Graphics g = Graphics.FromImage(img);
@@ -441,6 +451,9 @@ namespace SiteMgr.Public
             // written.
             if (watermark.Height >= (img.Height / 2) || watermark.Width >= (img.Width / 3))
             {
+                g.Dispose();
+                img.Dispose();
+                watermark.Dispose();
                 return;
             }
 
