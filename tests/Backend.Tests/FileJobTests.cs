@@ -130,9 +130,16 @@ namespace Backend.Tests
             }
             Directory.CreateDirectory(physical + "scans/sub");
             MakeTiff(physical + "scans/sub/page.tif");
+            MakeTiff(physical + "scans/sub/UPPER.TIF");
+            File.WriteAllText(physical + "scans/sub/README", "no extension");
             new ImageHelper().ConvertTiff2Jpeg(new DirectoryInfo(physical + "scans"), true);
             Assert.Equal(new Size(120, 160), TestSite.SizeOf(physical + "scans/sub/page.jpg"));
             Assert.False(File.Exists(physical + "scans/sub/page.tif"));
+            Assert.Equal(new Size(120, 160), TestSite.SizeOf(physical + "scans/sub/UPPER.jpg"));
+            Assert.False(File.Exists(physical + "scans/sub/UPPER.TIF"));
+            // A file that is no TIFF is not converted, and the caller hears of it.
+            File.WriteAllText(physical + "broken.tif", "not a picture");
+            Assert.ThrowsAny<Exception>(() => new ImageHelper().ConvertTiff2Jpeg(physical + "broken.tif", physical + "broken.jpg"));
         }
 
         [Fact]

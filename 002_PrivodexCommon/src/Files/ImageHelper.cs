@@ -50,8 +50,10 @@ namespace Privodex.Common.Files
                     new FileInfo(tiffFileName).Delete();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                //转换失败交给调用者处理
+                throw;
             }
             finally
             {
@@ -74,10 +76,10 @@ namespace Privodex.Common.Files
 
             foreach (FileInfo FileArray in aimDir.GetFiles())
             {
-                if (".tif,.TIF".Contains(FileArray.Extension))
+                if (FileArray.Extension.ToLower() == ".tif")
                 {
 
-                    string jpegF = FileArray.FullName.Replace(".tif", ".jpg");
+                    string jpegF = Path.ChangeExtension(FileArray.FullName, ".jpg");
                     ConvertTiff2Jpeg(FileArray.FullName, jpegF,isDelOri);
                 }
             }
@@ -234,6 +236,7 @@ namespace Privodex.Common.Files
                 Bitmap bmp = new Bitmap(imgFullPath);
                 MemoryStream ms = new MemoryStream();
                 bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                bmp.Dispose();
                 byte[] arr = new byte[ms.Length];
                 ms.Position = 0;
                 ms.Read(arr, 0, (int)ms.Length);
