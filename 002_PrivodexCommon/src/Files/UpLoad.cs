@@ -60,8 +60,8 @@ namespace Privodex.Common.Files
 
         private string DealFileUpLoad(HttpPostedFile _postedFile, int _isWater, string modules, string strDelFileName, string fileSavePath, string fileExt)
         {
-            //生成文件名：主文件名＋文件类型
-            string fileSaveName = DateTime.Now.ToString("yyyyMMddHHmmssff") + "." + fileExt;
+            //生成文件名：主文件名(时间加随机字符)＋文件类型
+            string fileSaveName = RandomData.GetIdentityCode(true, "yyyyMMddHHmmssff") + "." + fileExt;
 
             //上传目录
             if (!fileSavePath.EndsWith("/"))
@@ -101,8 +101,8 @@ namespace Privodex.Common.Files
         {
             var orfFile = Image.FromStream(_postedFile.InputStream);
 
-            //生成文件名：主文件名＋文件类型
-            string fileSaveName = DateTime.Now.ToString("yyyyMMddHHmmssff") + "." + fileExt;
+            //生成文件名：主文件名(时间加随机字符)＋文件类型
+            string fileSaveName = RandomData.GetIdentityCode(true, "yyyyMMddHHmmssff") + "." + fileExt;
 
             //上传目录
             if (!fileSavePath.EndsWith("/"))
