@@ -472,7 +472,8 @@ namespace Privodex.Common.Files
                     //直接生成各种尺寸的缩略图
                     MakeAllThumbnail(originalPath, dirname, fileName, modules, "", 0);
                 }
-                retfileNamePath = GetThumbnailPath(originalPath, modules, aimName, false);
+                //生成不了该规格的缩略图(如非图片规格)时返回原图路径
+                retfileNamePath = DirFile.FileExists(retfileNamePath) ? GetThumbnailPath(originalPath, modules, aimName, false) : originalPath;
             }
             return retfileNamePath;
         }
