@@ -105,7 +105,7 @@ namespace Privodex.Common
             string Result = string.Empty;
             if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null)
             {
-                Result = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+                Result = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
             }
             else
             {
@@ -226,7 +226,8 @@ namespace Privodex.Common
             LimitedIP = LimitedIP.Replace("*","[^\\.]{1,3}");
 
             //限制非法IP地址
-            Regex re = new Regex(LimitedIP, RegexOptions.Compiled);
+            //整个IP须与限制的IP相符，不只是其中一段
+            Regex re = new Regex("^(" + LimitedIP + ")$", RegexOptions.Compiled);
             return (!re.Match(
                 strUserIP).Success);
         }

@@ -20,6 +20,7 @@ namespace Backend.Tests
             Assert.Equal("127.0.0.1", Public.GetClientIP());
             TestSite.Request(headers: new Dictionary<string, string> { { "Via", "1.1 proxy" } });
             Assert.Equal("127.0.0.1", Public.GetClientIP());
+            Assert.Equal("127.0.0.1", Public.GetInnerIP());
         }
 
         [Fact]
@@ -27,6 +28,8 @@ namespace Backend.Tests
         {
             TestSite.Request(headers: new Dictionary<string, string> { { "X-Real-IP", "192.168.3.4" } });
             Assert.False(Public.ValidateIP("192.168.*.*"));
+            Assert.False(Public.ValidateIP("192.168.3.4"));
+            Assert.True(Public.ValidateIP("2.168.3.4"));
             Assert.True(Public.ValidateIP("10.*.*.*"));
             Assert.True(Public.ValidateIP(" "));
             // A client outside the inner network that names another address in the headers is still refused.
