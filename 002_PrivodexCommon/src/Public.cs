@@ -125,8 +125,7 @@ namespace Privodex.Common
         public static string GetClientMacAddress()
         {
             #region 获取IP
-            string HostName = Dns.GetHostName();           //获取HostName
-            string Ip = (new IPAddress(Dns.GetHostEntry(HostName).AddressList[0].Address)).ToString(); //获取Ip
+            string Ip = GetClientIP(); //获取客户端Ip
             #endregion
 
             string strGetMac = "";
@@ -136,7 +135,7 @@ namespace Privodex.Common
             ps.FileName = "nbtstat";
             ps.RedirectStandardInput = false;
             ps.RedirectStandardOutput = true;
-            ps.Arguments = "-a " + Ip;
+            ps.Arguments = "-a \"" + Ip.Replace("\"", "") + "\"";
             ps.UseShellExecute = false;
             #endregion
             p = Process.Start(ps);

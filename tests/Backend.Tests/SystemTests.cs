@@ -186,7 +186,11 @@ namespace Backend.Tests
             string expected = string.Join("-", nic.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
             Assert.Equal(expected, Privodex.Common.Public.ReadMac(address));
             Assert.Equal("", Privodex.Common.Public.ReadMac("bad;name"));
-            Assert.Matches("^([0-9A-F]{2}-){5}[0-9A-F]{2}$", Privodex.Common.Public.GetClientMacAddress());
+            // GetClientMacAddress asks for the address of the request's client.
+            TestSite.Request(headers: new Dictionary<string, string> { { "REMOTE_ADDR", address } });
+            Assert.Equal(expected, Privodex.Common.Public.GetClientMacAddress());
+            TestSite.Request();
+            Assert.Equal("00-00-00-00-00-00", Privodex.Common.Public.GetClientMacAddress());
         }
 
         [Fact]
