@@ -263,7 +263,7 @@ namespace Privodex.Common.Files
             if (File.Exists(FullfilePath))
             {
                 FileInfo Fi = new FileInfo(FullfilePath);
-                return (int)Fi.Length / 1024;
+                return (int)(Fi.Length / 1024);
             }
             return 0;
         }
@@ -274,9 +274,9 @@ namespace Privodex.Common.Files
         /// <returns>是：true  不是：false</returns>
         public static bool IsImageFile(string strFilePath)
         {
-            if (strFilePath.Contains(".jpg") || strFilePath.Contains(".ico") || strFilePath.Contains(".jpeg") ||
-                strFilePath.Contains(".gif") || strFilePath.Contains(".png") || strFilePath.Contains(".JPG") ||
-                strFilePath.Contains(".JPEG") || strFilePath.Contains(".bmp") || strFilePath.Contains(".tiff"))
+            string ext = Path.GetExtension(strFilePath).ToLower();
+            if (ext == ".jpg" || ext == ".ico" || ext == ".jpeg" ||
+                ext == ".gif" || ext == ".png" || ext == ".bmp" || ext == ".tiff")
             {
                 return true;
             }
