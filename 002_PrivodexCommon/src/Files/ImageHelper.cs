@@ -166,7 +166,7 @@ namespace Privodex.Common.Files
             {
                 webResponse = webRequest.GetResponse();
                 responseStream = webResponse.GetResponseStream();
-                fso = new FileStream(imgFilePath, FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                fso = new FileStream(imgFilePath, FileMode.Create, System.IO.FileAccess.Write);
                 byte[] read = new byte[512];
                 int count = 0;
                 while ((count = responseStream.Read(read, 0, read.Length)) > 0)
