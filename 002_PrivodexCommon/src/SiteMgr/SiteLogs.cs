@@ -312,39 +312,42 @@ namespace Privodex.Common.SiteMgr
             // Month is not zero-padded, so March gives "2024-3" and the files do not sort by name
             // across months.
             string Dt = dtNow.Year.ToString() + "-" + dtNow.Month.ToString();
-            // No lock here, unlike the other text logs; concurrent callers can collide on the same
+            // The same lock as the other text logs, so concurrent callers take turns on the
             // monthly file.
-            try
+            lock (_lock4TXTLog)
             {
-                // Uses HttpRuntime rather than HttpContext, so this works outside a request.
-                if (!Directory.Exists(System.Web.HttpRuntime.AppDomainAppPath + "Logss"))
+                try
                 {
-                    Directory.CreateDirectory(System.Web.HttpRuntime.AppDomainAppPath + "Logss");
-                }
-                Dt = System.Web.HttpRuntime.AppDomainAppPath + @"Logss\" + Dt + @"-qzone.txt";
+                    // Uses HttpRuntime rather than HttpContext, so this works outside a request.
+                    if (!Directory.Exists(System.Web.HttpRuntime.AppDomainAppPath + "Logss"))
+                    {
+                        Directory.CreateDirectory(System.Web.HttpRuntime.AppDomainAppPath + "Logss");
+                    }
+                    Dt = System.Web.HttpRuntime.AppDomainAppPath + @"Logss\" + Dt + @"-qzone.txt";
 
-                if (!File.Exists(Dt))
-                {
-                    streamWriter = File.CreateText(Dt);
-                }
-                else
-                {
-                    streamWriter = File.AppendText(Dt);
-                }
+                    if (!File.Exists(Dt))
+                    {
+                        streamWriter = File.CreateText(Dt);
+                    }
+                    else
+                    {
+                        streamWriter = File.AppendText(Dt);
+                    }
 
-                streamWriter.WriteLine("Details   :" + detail + "\r");
-                streamWriter.WriteLine("------------------------------------------------------------");
-                streamWriter.Flush();
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                if (streamWriter != null)
+                    streamWriter.WriteLine("Details   :" + detail + "\r");
+                    streamWriter.WriteLine("------------------------------------------------------------");
+                    streamWriter.Flush();
+                }
+                catch (Exception ex)
                 {
-                    streamWriter.Close();
+                    throw ex;
+                }
+                finally
+                {
+                    if (streamWriter != null)
+                    {
+                        streamWriter.Close();
+                    }
                 }
             }
         }
