@@ -166,78 +166,83 @@ namespace Privodex.Common.Config
         /// </summary>
         public void SaveConfig(WebSetting mode)
         {
-            LoadXmlFile();
-            XmlNode xnSite = null;
-            foreach (XmlNode xn in _xmlDocu.SelectNodes("//Sites/Site"))
+            // The load, the edit and the save hold the lock, so no other request reloads the
+            // shared document in between.
+            lock (lockHelper)
             {
-                XmlAttribute domainAttr = xn.Attributes["Domain"];
-                if (domainAttr != null && domainAttr.InnerText == mode.Domain)
+                LoadXmlFile();
+                XmlNode xnSite = null;
+                foreach (XmlNode xn in _xmlDocu.SelectNodes("//Sites/Site"))
                 {
-                    xnSite = xn;
-                    break;
+                    XmlAttribute domainAttr = xn.Attributes["Domain"];
+                    if (domainAttr != null && domainAttr.InnerText == mode.Domain)
+                    {
+                        xnSite = xn;
+                        break;
+                    }
                 }
+                // mode.Domain must match some Site's Domain attribute; otherwise xnSite stays null and
+                // this assignment throws.
+                xnSite.Attributes["Domain"].InnerText = mode.Domain;
+                xnSite["SiteName"].InnerText = mode.SiteName;
+                xnSite["SiteIndexTitle"].InnerText = mode.SiteIndexTitle;
+                xnSite["SiteId"].InnerText = mode.SiteId.ToString();
+                xnSite["SitesList"].InnerText = mode.SitesList;
+                xnSite["MainSiteId"].InnerText = mode.MainSiteId;
+                xnSite["BackHomeUrl"].InnerText = mode.BackHomeUrl;
+                xnSite["SiteUrl"].InnerText = mode.SiteUrl;
+                xnSite["IssueType"].InnerText = mode.IssueType.ToString();
+                xnSite["SiteFilesDir"].InnerText = mode.SiteFilesDir;
+                xnSite["WebPath"].InnerText = mode.WebPath;
+                xnSite["WeblogPath"].InnerText = mode.WeblogPath;
+                xnSite["WebTel"].InnerText = mode.WebTel;
+                xnSite["WebFax"].InnerText = mode.WebFax;
+                xnSite["WebEmail"].InnerText = mode.WebEmail;
+                xnSite["WebCrod"].InnerText = mode.WebCrod;
+                xnSite["WebCopyright"].InnerText = mode.WebCopyright;
+                xnSite["WebKeywords"].InnerText = mode.WebKeywords;
+                xnSite["WebDescription"].InnerText = mode.WebDescription;
+                xnSite["WebLogStatus"].InnerText = mode.WebLogStatus.ToString();
+                xnSite["WebKillKeywords"].InnerText = mode.WebKillKeywords;
+                xnSite["WebProSize"].InnerText = mode.WebProSize.ToString();
+                xnSite["WebNewsSize"].InnerText = mode.WebNewsSize.ToString();
+                xnSite["SafeLoginIps"].InnerText = mode.SafeLoginIps.ToString();
+                xnSite["WebFileType"].InnerText = mode.WebFileType.ToString();
+                xnSite["WebFileSize"].InnerText = mode.WebFileSize.ToString();
+                xnSite["IsR_Proxy"].InnerText = mode.IsR_Proxy.ToString();
+                xnSite["ProWidth"].InnerText = mode.ProWidth.ToString();
+                xnSite["ProHight"].InnerText = mode.ProHight.ToString();
+                xnSite["IsWatermark"].InnerText = mode.IsWatermark.ToString();
+                xnSite["WatermarkStatus"].InnerText = mode.WatermarkStatus.ToString();
+                xnSite["ImgQuality"].InnerText = mode.ImgQuality.ToString();
+                xnSite["ImgWaterPath"].InnerText = mode.ImgWaterPath;
+                // float.ToString here and float.Parse in ToIniModel both use the current culture, so
+                // the value round-trips only while the decimal separator stays the same.
+                xnSite["ImgWaterTransparency"].InnerText = mode.ImgWaterTransparency.ToString();
+                xnSite["WaterText"].InnerText = mode.WaterText;
+                xnSite["WaterTextColor"].InnerText = mode.WaterTextColor;
+                xnSite["WaterFont"].InnerText = mode.WaterFont;
+                xnSite["FontSize"].InnerText = mode.FontSize.ToString();
+                xnSite["ContentImgWidth"].InnerText = mode.ContentImgWidth;
+                xnSite["IsCustomDateStyle"].InnerText = mode.IsCustomDateStyle.ToString();
+                xnSite["DateFormat"].InnerText = mode.DateFormat;
+                xnSite["NetPagerType"].InnerText = mode.NetPagerType.ToString();
+                xnSite["IsSpecialAlone"].InnerText = mode.IsSpecialAlone.ToString();
+                xnSite["IsPinPaiRelyModule"].InnerText = mode.IsPinPaiRelyModule.ToString();
+                xnSite["TemplateNo"].InnerText = mode.TemplateNo;
+                xnSite["TemplateClass"].InnerText = mode.TemplateClass;
+                xnSite["TemplateName"].InnerText = mode.TemplateName;
+                xnSite["TemplatePath"].InnerText = mode.TemplatePath;
+                xnSite["CrumbsPath"].InnerText = mode.CrumbsPath;
+                xnSite["IsStaticSite"].InnerText = mode.IsStaticSite.ToString();
+                // Written as "1" or "0" so ToIniModel reads it back as the same bool.
+                xnSite["IsSSO"].InnerText = mode.IsSSO == true ? "1" : "0";
+                xnSite["ReadOnlineType"].InnerText = mode.ReadOnlineType.ToString();
+                SaveXmlFile();
+                // Rebuilds the cached site list for the current host only; lists cached under other
+                // hosts' keys are left as they were.
+                IniCacheState(("SitesInfoList_" + AppSetting.StrAuthority));
             }
-            // mode.Domain must match some Site's Domain attribute; otherwise xnSite stays null and
-            // this assignment throws.
-            xnSite.Attributes["Domain"].InnerText = mode.Domain;
-            xnSite["SiteName"].InnerText = mode.SiteName;
-            xnSite["SiteIndexTitle"].InnerText = mode.SiteIndexTitle;
-            xnSite["SiteId"].InnerText = mode.SiteId.ToString();
-            xnSite["SitesList"].InnerText = mode.SitesList;
-            xnSite["MainSiteId"].InnerText = mode.MainSiteId;
-            xnSite["BackHomeUrl"].InnerText = mode.BackHomeUrl;
-            xnSite["SiteUrl"].InnerText = mode.SiteUrl;
-            xnSite["IssueType"].InnerText = mode.IssueType.ToString();
-            xnSite["SiteFilesDir"].InnerText = mode.SiteFilesDir;
-            xnSite["WebPath"].InnerText = mode.WebPath;
-            xnSite["WeblogPath"].InnerText = mode.WeblogPath;
-            xnSite["WebTel"].InnerText = mode.WebTel;
-            xnSite["WebFax"].InnerText = mode.WebFax;
-            xnSite["WebEmail"].InnerText = mode.WebEmail;
-            xnSite["WebCrod"].InnerText = mode.WebCrod;
-            xnSite["WebCopyright"].InnerText = mode.WebCopyright;
-            xnSite["WebKeywords"].InnerText = mode.WebKeywords;
-            xnSite["WebDescription"].InnerText = mode.WebDescription;
-            xnSite["WebLogStatus"].InnerText = mode.WebLogStatus.ToString();
-            xnSite["WebKillKeywords"].InnerText = mode.WebKillKeywords;
-            xnSite["WebProSize"].InnerText = mode.WebProSize.ToString();
-            xnSite["WebNewsSize"].InnerText = mode.WebNewsSize.ToString();
-            xnSite["SafeLoginIps"].InnerText = mode.SafeLoginIps.ToString();
-            xnSite["WebFileType"].InnerText = mode.WebFileType.ToString();
-            xnSite["WebFileSize"].InnerText = mode.WebFileSize.ToString();
-            xnSite["IsR_Proxy"].InnerText = mode.IsR_Proxy.ToString();
-            xnSite["ProWidth"].InnerText = mode.ProWidth.ToString();
-            xnSite["ProHight"].InnerText = mode.ProHight.ToString();
-            xnSite["IsWatermark"].InnerText = mode.IsWatermark.ToString();
-            xnSite["WatermarkStatus"].InnerText = mode.WatermarkStatus.ToString();
-            xnSite["ImgQuality"].InnerText = mode.ImgQuality.ToString();
-            xnSite["ImgWaterPath"].InnerText = mode.ImgWaterPath;
-            // float.ToString here and float.Parse in ToIniModel both use the current culture, so
-            // the value round-trips only while the decimal separator stays the same.
-            xnSite["ImgWaterTransparency"].InnerText = mode.ImgWaterTransparency.ToString();
-            xnSite["WaterText"].InnerText = mode.WaterText;
-            xnSite["WaterTextColor"].InnerText = mode.WaterTextColor;
-            xnSite["WaterFont"].InnerText = mode.WaterFont;
-            xnSite["FontSize"].InnerText = mode.FontSize.ToString();
-            xnSite["ContentImgWidth"].InnerText = mode.ContentImgWidth;
-            xnSite["IsCustomDateStyle"].InnerText = mode.IsCustomDateStyle.ToString();
-            xnSite["DateFormat"].InnerText = mode.DateFormat;
-            xnSite["NetPagerType"].InnerText = mode.NetPagerType.ToString();
-            xnSite["IsSpecialAlone"].InnerText = mode.IsSpecialAlone.ToString();
-            xnSite["IsPinPaiRelyModule"].InnerText = mode.IsPinPaiRelyModule.ToString();
-            xnSite["TemplateNo"].InnerText = mode.TemplateNo;
-            xnSite["TemplateClass"].InnerText = mode.TemplateClass;
-            xnSite["TemplateName"].InnerText = mode.TemplateName;
-            xnSite["TemplatePath"].InnerText = mode.TemplatePath;
-            xnSite["CrumbsPath"].InnerText = mode.CrumbsPath;
-            xnSite["IsStaticSite"].InnerText = mode.IsStaticSite.ToString();
-            // Written as "1" or "0" so ToIniModel reads it back as the same bool.
-            xnSite["IsSSO"].InnerText = mode.IsSSO == true ? "1" : "0";
-            xnSite["ReadOnlineType"].InnerText = mode.ReadOnlineType.ToString();
-            SaveXmlFile();
-            // Rebuilds the cached site list for the current host only; lists cached under other
-            // hosts' keys are left as they were.
-            IniCacheState(("SitesInfoList_" + AppSetting.StrAuthority));
         }
         private void SaveXmlFile()
         {
@@ -249,7 +254,10 @@ namespace Privodex.Common.Config
         /// </summary>
         private static void LoadXmlFile()
         {
-            _xmlDocu = XmlHelper.LoadXmlDoc(DirFile.GetCurFullPath(AppSetting.StrSitesInfoPath));
+            lock (lockHelper)
+            {
+                _xmlDocu = XmlHelper.LoadXmlDoc(DirFile.GetCurFullPath(AppSetting.StrSitesInfoPath));
+            }
         }
     }
 }
