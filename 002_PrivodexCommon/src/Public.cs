@@ -82,7 +82,7 @@ namespace Privodex.Common
                 }
                 if (System.Web.HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null)
                 {
-                    result += System.Web.HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString() + ";";
+                    result += System.Web.HttpContext.Current.Request.ServerVariables["HTTP_VIA"].ToString() + ";";
                 }
                 if (System.Web.HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"] != null)
                 {
@@ -141,6 +141,7 @@ namespace Privodex.Common
             p = Process.Start(ps);
             strGetMac = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
+            p.Dispose();
             Regex rp = new Regex("\\w+\\-\\w+\\-\\w+\\-\\w+\\-\\w+\\-\\w\\w");
             Match p2 = rp.Match(strGetMac);
             if (p2.ToString() != "")
@@ -184,6 +185,7 @@ namespace Privodex.Common
                 mac = str.Substring(i + 14, 17);
             }
             pr.WaitForExit();
+            pr.Dispose();
             return mac;
         }
 
