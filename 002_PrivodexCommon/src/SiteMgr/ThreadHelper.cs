@@ -15,13 +15,15 @@ namespace Privodex.Common.SiteMgr
            // Returns null when no thread has this Id; if several match, the last one wins.
            ProcessThread thread = null;
            //前台传入的thread.ManagedThreadId在任务管理器中对应的ID为thread.Id属性
-           foreach (ProcessThread pthread in Process.GetCurrentProcess().Threads)
+           Process process = Process.GetCurrentProcess();
+           foreach (ProcessThread pthread in process.Threads)
            {
                // Compared as text, so the input must be the OS thread Id in plain decimal with no
                // padding.
                if (pthread.Id.ToString() == mgrThreadId)
                    thread = pthread;
            }
+           process.Dispose();
 
            return thread;
        }
