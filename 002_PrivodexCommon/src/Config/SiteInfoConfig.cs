@@ -70,6 +70,7 @@ namespace Privodex.Common.Config
             set
             {
                 _websetting = value;
+                DataCache.SetCache("CurSiteInfo_" + AppSetting.StrAuthority, value, DirFile.GetCurFullPath(AppSetting.StrSitesInfoPath));
             }
         }
         /// <summary>
