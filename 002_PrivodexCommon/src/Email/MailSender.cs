@@ -80,6 +80,8 @@ namespace Privodex.Common.Email
                 sc.Credentials = new NetworkCredential(smtpMail.User, smtpMail.Password);
             }
             sc.Send(mailMessage);
+            mailMessage.Dispose();
+            sc.Dispose();
         }
         public static void SendMail(string recipient, string subject, string body)
         {
