@@ -53,11 +53,8 @@ namespace Privodex.Common.SiteMgr
                         writer.WriteStartElement("SiteLogs");
 
                         writer.WriteStartElement("Log");
-                        // The parts are joined without padding, so the Id is not unique or
-                        // sortable: 1 Nov 1:02:03.004 and 11 Jan 10:20:30.4 can both give
-                        // "2024111234"-style collisions.
-                        writer.WriteAttributeString("Id", dtNow.Year.ToString() +
-                            dtNow.Month.ToString() + dtNow.Day.ToString() + dtNow.Hour.ToString() + dtNow.Minute.ToString() + dtNow.Second.ToString() + dtNow.Millisecond.ToString());
+                        // Each part is zero-padded, so Ids of different times never coincide.
+                        writer.WriteAttributeString("Id", dtNow.ToString("yyyyMMddHHmmssfff"));
                         writer.WriteAttributeString("Title", strTitle);
                         writer.WriteAttributeString("FromUrl", strFromUrl);
                         writer.WriteAttributeString("Content", strContent);
@@ -90,8 +87,7 @@ namespace Privodex.Common.SiteMgr
                         XmlNode root = doc.SelectSingleNode("//SiteLogs");
 
                         XmlElement xe = doc.CreateElement("Log");//创建一个节点 
-                        xe.SetAttribute("Id", dtNow.Year.ToString() +
-                            dtNow.Month.ToString() + dtNow.Day.ToString() + dtNow.Hour.ToString() + dtNow.Minute.ToString() + dtNow.Second.ToString() + dtNow.Millisecond.ToString());
+                        xe.SetAttribute("Id", dtNow.ToString("yyyyMMddHHmmssfff"));
                         xe.SetAttribute("Title", strTitle);
                         xe.SetAttribute("FromUrl", strFromUrl);
                         xe.SetAttribute("Content", strContent);
@@ -377,8 +373,7 @@ namespace Privodex.Common.SiteMgr
                         writer.WriteStartElement("SiteLogs");
 
                         writer.WriteStartElement("Log");
-                        writer.WriteAttributeString("Id", dtNow.Year.ToString() +
-                            dtNow.Month.ToString() + dtNow.Day.ToString() + dtNow.Hour.ToString() + dtNow.Minute.ToString() + dtNow.Second.ToString() + dtNow.Millisecond.ToString());
+                        writer.WriteAttributeString("Id", dtNow.ToString("yyyyMMddHHmmssfff"));
                         writer.WriteAttributeString("Title", strTitle);
                         writer.WriteAttributeString("FromUrl", strFromUrl);
                         writer.WriteAttributeString("Content", strContent);
@@ -407,8 +402,7 @@ namespace Privodex.Common.SiteMgr
                         XmlNode root = doc.SelectSingleNode("//SiteLogs");
 
                         XmlElement xe = doc.CreateElement("Log");//创建一个节点 
-                        xe.SetAttribute("Id", dtNow.Year.ToString() +
-                            dtNow.Month.ToString() + dtNow.Day.ToString() + dtNow.Hour.ToString() + dtNow.Minute.ToString() + dtNow.Second.ToString() + dtNow.Millisecond.ToString());
+                        xe.SetAttribute("Id", dtNow.ToString("yyyyMMddHHmmssfff"));
                         xe.SetAttribute("Title", strTitle);
                         xe.SetAttribute("FromUrl", strFromUrl);
                         xe.SetAttribute("Content", strContent);
