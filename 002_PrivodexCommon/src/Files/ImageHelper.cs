@@ -219,9 +219,11 @@ namespace Privodex.Common.Files
                 base64Data.Replace("data:image/png;base64,", "").Replace("data:image/jpg;base64,", "").Replace(
                     "data:image/jpeg;base64,", "");
 
-            var bitmap = new Bitmap(System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(base64Data))));
-
-            bitmap.Save(savePath, ImageFormat.Jpeg);
+            using (var image = System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(base64Data))))
+            using (var bitmap = new Bitmap(image))
+            {
+                bitmap.Save(savePath, ImageFormat.Jpeg);
+            }
         }
 
         /// <summary>
