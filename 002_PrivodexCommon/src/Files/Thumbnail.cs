@@ -205,16 +205,21 @@ namespace Privodex.Common.Files
             g.DrawImage(originalImage, new Rectangle(0, 0, towidth, toheight),
                 new Rectangle(x, y, ow, oh),
                 GraphicsUnit.Pixel);
+            g.Dispose();
             if (mode == "HW")
             {
-                thumbimage = GetCutImageByHW(mode, thumbimage, width, height);
+                Image cutImage = GetCutImageByHW(mode, thumbimage, width, height);
+                thumbimage.Dispose();
+                thumbimage = cutImage;
             }
 
             EncoderParameters ep = new EncoderParameters(1);
             ep.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 90L);
             ImageCodecInfo ici = GetImageCodecInfo(ImageFormat.Jpeg);
 
-            thumbimage = thumbimage.GetThumbnailImage(thumbimage.Width, thumbimage.Height, null, new System.IntPtr(0));
+            Image copyImage = thumbimage.GetThumbnailImage(thumbimage.Width, thumbimage.Height, null, new System.IntPtr(0));
+            thumbimage.Dispose();
+            thumbimage = copyImage;
             try
             {
                 //以jpg格式保存缩略图
@@ -284,6 +289,7 @@ namespace Privodex.Common.Files
             g2.DrawImage(bitmap, new Rectangle(0, 0, towidth, toheight),
                 new Rectangle(x, y, ow, oh),
                 GraphicsUnit.Pixel);
+            g2.Dispose();
 
             return bitmap2;
         }
@@ -404,6 +410,7 @@ namespace Privodex.Common.Files
                     {
                         //保存缩略图
                         m.Save(ms, ImageHelper.GetFormat(fileExt));
+                        m.Dispose();
                         //保存成byte
                         byte[] bits = new byte[ms.Length];
                         ms.Seek(0, SeekOrigin.Begin);
