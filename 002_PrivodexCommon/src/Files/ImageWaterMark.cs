@@ -284,9 +284,13 @@ namespace Privodex.Common.Files
                     break;
             }
 
-            g.DrawString(watermarkText, font, new SolidBrush(Color.White), x + 1, y + 1);
+            using (SolidBrush shadowBrush = new SolidBrush(Color.White), textBrush = new SolidBrush(System.Drawing.ColorTranslator.FromHtml(colorValue)))
+            {
+                g.DrawString(watermarkText, font, shadowBrush, x + 1, y + 1);
 
-            g.DrawString(watermarkText, font, new SolidBrush(System.Drawing.ColorTranslator.FromHtml(colorValue)), x, y);
+                g.DrawString(watermarkText, font, textBrush, x, y);
+            }
+            font.Dispose();
 
             ImageCodecInfo[] CodecInfo = ImageCodecInfo.GetImageEncoders();
             ImageCodecInfo ici = null;
@@ -415,6 +419,10 @@ namespace Privodex.Common.Files
             //计算合适的大小
             for (i = 0; i < attempts.Length; ++i)
             {
+                if (fnt != null)
+                {
+                    fnt.Dispose();
+                }
                 fnt = new System.Drawing.Font("微软雅黑", attempts[i], FontStyle.Bold);//微软雅黑
                 sizef = gSrcCanvas.MeasureString(watermarkText, fnt);
                 if ((int)sizef.Width < (int)wLen * 0.9)
@@ -451,6 +459,7 @@ namespace Privodex.Common.Files
             SolidBrush semiTransBrush = new SolidBrush(Color.FromArgb(255, Color.White));
             gWaterCanvas.DrawString(watermarkText, fnt, semiTransBrush, ptf.X, ptf.Y, StringFormat.GenericDefault);
             semiTransBrush.Dispose();
+            fnt.Dispose();
 
             gWaterCanvas.Save();
             gWaterCanvas.Dispose();
@@ -477,7 +486,7 @@ namespace Privodex.Common.Files
                 ColorMatrix wmColorMatrix = new ColorMatrix(colorMatrixElements);
                 imageAttributes.SetColorMatrix(wmColorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
-                gSrcCanvas.DrawImage(bitmap2, new Rectangle(10, 10, bitmap2.Width, bitmap2.Height), 0, 0, bitmap2.Width, bitmap2.Height, GraphicsUnit.Pixel, imageAttributes);   //重绘图片，设置图片属性，比如透明度等                
+                gSrcCanvas.DrawImage(bitmap2, new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), 0, 0, bitmap2.Width, bitmap2.Height, GraphicsUnit.Pixel, imageAttributes);   //重绘图片，设置图片属性，比如透明度等                
                 gSrcCanvas.Dispose();
             }
             bitmap2.Dispose();
