@@ -140,13 +140,15 @@ namespace Backend.Tests
             Assert.Equal(dir + "100_100/b.jpg", Thumbnail.GetThumbnailPath(dir + "Original/b.jpg", "USERS", "Small"));
             // The module's own entry has no thumbnail size: the original's path comes back.
             var request = System.Web.HttpContext.Current;
-            var call = System.Threading.Tasks.Task.Run(() =>
+            string path = null;
+            var call = new System.Threading.Thread(() =>
             {
                 System.Web.HttpContext.Current = request;
-                return Thumbnail.GetThumbnailPath(dir + "Original/b.jpg", "USERS", "USERS");
+                path = Thumbnail.GetThumbnailPath(dir + "Original/b.jpg", "USERS", "USERS");
             });
-            Assert.True(call.Wait(TimeSpan.FromSeconds(60)));
-            Assert.Equal(dir + "Original/b.jpg", call.Result);
+            call.Start();
+            Assert.True(call.Join(TimeSpan.FromSeconds(60)));
+            Assert.Equal(dir + "Original/b.jpg", path);
             Assert.True(File.Exists(physical + "300_W/b.jpg"));
             File.Delete(physical + "300_W/b.jpg");
             Thumbnail.ToReMakeThumbNail(dir + "Original/b.jpg", "USERS", "");

@@ -173,9 +173,11 @@ namespace Backend.Tests
             Assert.Equal("-rwxrwxrwx", stat.StandardOutput.ReadToEnd().Trim());
             Assert.Equal("confirmed", PowerSetting.ExecuteCommand("head", "-n 1", "confirmed").Trim());
             // A child that reads its input to the end, or writes much to stderr, still finishes.
-            var run = System.Threading.Tasks.Task.Run(() => PowerSetting.ExecuteCommand("cat", "", "Y") + PowerSetting.ExecuteCommand("bash", "-c \"yes error | head -c 1000000 >&2; echo done\"", null));
-            Assert.True(run.Wait(TimeSpan.FromSeconds(60)));
-            Assert.Equal("Y\ndone\n", run.Result);
+            string output = null;
+            var run = new Thread(() => output = PowerSetting.ExecuteCommand("cat", "", "Y") + PowerSetting.ExecuteCommand("bash", "-c \"yes error | head -c 1000000 >&2; echo done\"", null));
+            run.Start();
+            Assert.True(run.Join(TimeSpan.FromSeconds(60)));
+            Assert.Equal("Y\ndone\n", output);
         }
 
         [Fact]
