@@ -480,7 +480,7 @@ namespace Privodex.Common.Files
                     MakeAllThumbnail(originalPath, dirname, fileName, modules, "", 0);
                 }
                 //生成不了该规格的缩略图(如非图片规格)时返回原图路径
-                retfileNamePath = DirFile.FileExists(retfileNamePath) ? GetThumbnailPath(originalPath, modules, aimName, false) : originalPath;
+                retfileNamePath = DirFile.FileExists(retfileNamePath) ? retfileNamePath : originalPath;
             }
             return retfileNamePath;
         }
