@@ -77,7 +77,7 @@ namespace Privodex.Common.Controls
             CreateControlHierarchy();
         }
         /// <summary>
-        /// The cell order built here must match the indexes PrepareControlForReader uses: with
+        /// The cell order built here must match the indexes PrepareControlForRender uses: with
         /// DisplayTextAtBottom the comment is Rows[1].Cells[0], otherwise it is Rows[0].Cells[0].
         /// </summary>
         protected virtual void CreateControlHierarchy()
@@ -141,10 +141,10 @@ namespace Privodex.Common.Controls
         }
         protected override void Render(HtmlTextWriter writer)
         {
-            PrepareControlForReader();
+            PrepareControlForRender();
             base.Render(writer);
         }
-        private void PrepareControlForReader()
+        private void PrepareControlForRender()
         {
             // Nothing to style if the child table was never built.
             if (Controls.Count < 1)
