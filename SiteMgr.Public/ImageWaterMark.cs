@@ -105,40 +105,40 @@ namespace SiteMgr.Public
                 case (int)EnumWaterMarkLocation.LeftUp:
                     // Margins are 1% of the image; e.g. an 800-px-wide image with 200-px text puts
                     // right-aligned text at x = 800*0.99-200 = 592.
-                    xpos = (float)(img.Width) * (float).01;
-                    ypos = (float)(img.Height) * (float).01;
+                    xpos = img.Width * .01f;
+                    ypos = img.Height * .01f;
                     break;
                 case (int)EnumWaterMarkLocation.MiddleUp:
-                    xpos = (float)((img.Width) * (float).50 - (crSize.Width / 2));
-                    ypos = (float)(img.Height) * (float).01;
+                    xpos = img.Width * .50f - (crSize.Width / 2);
+                    ypos = img.Height * .01f;
                     break;
                 case (int)EnumWaterMarkLocation.RightUp:
-                    xpos = ((float)(img.Width) * (float).99 - crSize.Width);
-                    ypos = (float)(img.Height) * (float).01;
+                    xpos = img.Width * .99f - crSize.Width;
+                    ypos = img.Height * .01f;
                     break;
                 case (int)EnumWaterMarkLocation.LeftMiddle:
-                    xpos = (float)(img.Width) * (float).01;
-                    ypos = (float)((img.Height) * (float).50 - (crSize.Height / 2));
+                    xpos = img.Width * .01f;
+                    ypos = img.Height * .50f - (crSize.Height / 2);
                     break;
                 case (int)EnumWaterMarkLocation.Middle:
-                    xpos = (float)((img.Width) * (float).50 - (crSize.Width / 2));
-                    ypos = (float)((img.Height) * (float).50 - (crSize.Height / 2));
+                    xpos = img.Width * .50f - (crSize.Width / 2);
+                    ypos = img.Height * .50f - (crSize.Height / 2);
                     break;
                 case (int)EnumWaterMarkLocation.RightMiddle:
-                    xpos = ((float)(img.Width) * (float).99 - crSize.Width);
-                    ypos = (float)((img.Height) * (float).50 - (crSize.Height / 2));
+                    xpos = img.Width * .99f - crSize.Width;
+                    ypos = img.Height * .50f - (crSize.Height / 2);
                     break;
                 case (int)EnumWaterMarkLocation.LeftDown:
-                    xpos = (float)(img.Width) * (float).01;
-                    ypos = ((float)(img.Height) * (float).99 - crSize.Height);
+                    xpos = img.Width * .01f;
+                    ypos = img.Height * .99f - crSize.Height;
                     break;
                 case (int)EnumWaterMarkLocation.MiddleDown:
-                    xpos = (float)((img.Width) * (float).50 - (crSize.Width / 2));
-                    ypos = ((float)(img.Height) * (float).99 - crSize.Height);
+                    xpos = img.Width * .50f - (crSize.Width / 2);
+                    ypos = img.Height * .99f - crSize.Height;
                     break;
                 case (int)EnumWaterMarkLocation.RightDown:
-                    xpos = ((float)(img.Width) * (float).99 - crSize.Width);
-                    ypos = ((float)(img.Height) * (float).99 - crSize.Height);
+                    xpos = img.Width * .99f - crSize.Width;
+                    ypos = img.Height * .99f - crSize.Height;
                     break;
             }
 
@@ -501,40 +501,40 @@ namespace SiteMgr.Public
             switch (watermarkStatus)
             {
                 case (int)EnumWaterMarkLocation.LeftUp:
-                    xpos = (int)((float)img.Width * (float).01);
-                    ypos = (int)((float)img.Height * (float).01);
+                    xpos = (int)(img.Width * .01f);
+                    ypos = (int)(img.Height * .01f);
                     break;
                 case (int)EnumWaterMarkLocation.MiddleUp:
-                    xpos = (int)((float)img.Width * (float).50 - (watermark.Width / 2));
-                    ypos = (int)((float)img.Height * (float).01);
+                    xpos = (int)(img.Width * .50f - (watermark.Width / 2));
+                    ypos = (int)(img.Height * .01f);
                     break;
                 case (int)EnumWaterMarkLocation.RightUp:
-                    xpos = (int)((float)img.Width * (float).99 - (watermark.Width));
-                    ypos = (int)((float)img.Height * (float).01);
+                    xpos = (int)(img.Width * .99f - (watermark.Width));
+                    ypos = (int)(img.Height * .01f);
                     break;
                 case (int)EnumWaterMarkLocation.LeftMiddle:
-                    xpos = (int)((float)img.Width * (float).01);
-                    ypos = (int)((float)img.Height * (float).50 - (watermark.Height / 2));
+                    xpos = (int)(img.Width * .01f);
+                    ypos = (int)(img.Height * .50f - (watermark.Height / 2));
                     break;
                 case (int)EnumWaterMarkLocation.Middle:
-                    xpos = (int)((float)img.Width * (float).50 - (watermark.Width / 2));
-                    ypos = (int)((float)img.Height * (float).50 - (watermark.Height / 2));
+                    xpos = (int)(img.Width * .50f - (watermark.Width / 2));
+                    ypos = (int)(img.Height * .50f - (watermark.Height / 2));
                     break;
                 case (int)EnumWaterMarkLocation.RightMiddle:
-                    xpos = (int)((float)img.Width * (float).99 - (watermark.Width));
-                    ypos = (int)((float)img.Height * (float).50 - (watermark.Height / 2));
+                    xpos = (int)(img.Width * .99f - (watermark.Width));
+                    ypos = (int)(img.Height * .50f - (watermark.Height / 2));
                     break;
                 case (int)EnumWaterMarkLocation.LeftDown:
-                    xpos = (int)((float)img.Width * (float).01);
-                    ypos = (int)((float)img.Height * (float).99 - watermark.Height);
+                    xpos = (int)(img.Width * .01f);
+                    ypos = (int)(img.Height * .99f - watermark.Height);
                     break;
                 case (int)EnumWaterMarkLocation.MiddleDown:
-                    xpos = (int)((float)img.Width * (float).50 - (watermark.Width / 2));
-                    ypos = (int)((float)img.Height * (float).99 - watermark.Height);
+                    xpos = (int)(img.Width * .50f - (watermark.Width / 2));
+                    ypos = (int)(img.Height * .99f - watermark.Height);
                     break;
                 case (int)EnumWaterMarkLocation.RightDown:
-                    xpos = (int)((float)img.Width * (float).99 - (watermark.Width));
-                    ypos = (int)((float)img.Height * (float).99 - watermark.Height);
+                    xpos = (int)(img.Width * .99f - (watermark.Width));
+                    ypos = (int)(img.Height * .99f - watermark.Height);
                     break;
                 // Whole-page stretches the watermark over the image; MultiLean does the same from
                 // a 1% offset, so it runs past the right and bottom edges.
@@ -543,8 +543,8 @@ namespace SiteMgr.Public
                     drawW = img.Width; drawH = img.Height;
                     break;
                 case (int)EnumWaterMarkLocation.MultiLean:
-                    xpos = (int)((float)img.Width * (float).01);
-                    ypos = (int)((float)img.Height * (float).01);
+                    xpos = (int)(img.Width * .01f);
+                    ypos = (int)(img.Height * .01f);
                     drawW = img.Width; drawH = img.Height;
                     break;
                 // Position 0 keeps the natural size at the top-left; unknown values go
@@ -552,8 +552,8 @@ namespace SiteMgr.Public
                 case 0:
                     break;
                 default:
-                    xpos = (int)((float)img.Width * (float).99 - (watermark.Width));
-                    ypos = (int)((float)img.Height * (float).99 - watermark.Height);//计算说明较大图片上的坐标。
+                    xpos = (int)(img.Width * .99f - (watermark.Width));
+                    ypos = (int)(img.Height * .99f - watermark.Height);//计算说明较大图片上的坐标。
                     break;
             }
             // The whole watermark is the source; only positions 10 and 11 change its drawn size.

@@ -242,7 +242,7 @@ namespace Privodex.Common.Config
                 SaveXmlFile();
                 // Rebuilds the cached site list for the current host only; lists cached under other
                 // hosts' keys are left as they were.
-                IniCacheState(("SitesInfoList_" + AppSetting.StrAuthority));
+                IniCacheState("SitesInfoList_" + AppSetting.StrAuthority);
             }
         }
         private void SaveXmlFile()

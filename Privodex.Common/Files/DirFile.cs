@@ -103,7 +103,7 @@ namespace Privodex.Common.Files
         /// <param name="dirFile">要写入的文件名(绝对路径或相对于网站的根目录)</param>
         public static void SaveFile(string strText, string dirFile)
         {
-            StreamWriter sw = new StreamWriter((Stream)File.Create(dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)),Encoding.UTF8);
+            StreamWriter sw = new StreamWriter(File.Create(dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)),Encoding.UTF8);
             sw.Write(strText);
             sw.Flush();
             sw.Close();
@@ -471,7 +471,7 @@ namespace Privodex.Common.Files
             {
                 while ((b = theStream.ReadByte()) != -1)
                 {
-                    tempStream.WriteByte(((byte)b));
+                    tempStream.WriteByte((byte)b);
                 }
                 return tempStream.ToArray();
             }

@@ -129,40 +129,40 @@ namespace Privodex.Common.Files
             switch (watermarkStatus)
             {
                 case 1:
-                    x = (int)(img.Width * (float).01);
-                    y = (int)(img.Height * (float).01);
+                    x = (int)(img.Width * .01f);
+                    y = (int)(img.Height * .01f);
                     break;
                 case 2:
-                    x = (int)((img.Width * (float).5) - (watermark.Width / 2));
-                    y = (int)(img.Height * (float).01);
+                    x = (int)((img.Width * .5f) - (watermark.Width / 2));
+                    y = (int)(img.Height * .01f);
                     break;
                 case 3:
-                    x = (int)((img.Width * (float).99) - (watermark.Width));
-                    y = (int)(img.Height * (float).01);
+                    x = (int)((img.Width * .99f) - (watermark.Width));
+                    y = (int)(img.Height * .01f);
                     break;
                 case 4:
-                    x = (int)(img.Width * (float).01);
-                    y = (int)((img.Height * (float).5) - (watermark.Height / 2));
+                    x = (int)(img.Width * .01f);
+                    y = (int)((img.Height * .5f) - (watermark.Height / 2));
                     break;
                 case 5:
-                    x = (int)((img.Width * (float).5) - (watermark.Width / 2));
-                    y = (int)((img.Height * (float).5) - (watermark.Height / 2));
+                    x = (int)((img.Width * .5f) - (watermark.Width / 2));
+                    y = (int)((img.Height * .5f) - (watermark.Height / 2));
                     break;
                 case 6:
-                    x = (int)((img.Width * (float).99) - (watermark.Width));
-                    y = (int)((img.Height * (float).5) - (watermark.Height / 2));
+                    x = (int)((img.Width * .99f) - (watermark.Width));
+                    y = (int)((img.Height * .5f) - (watermark.Height / 2));
                     break;
                 case 7:
-                    x = (int)(img.Width * (float).01);
-                    y = (int)((img.Height * (float).99) - watermark.Height);
+                    x = (int)(img.Width * .01f);
+                    y = (int)((img.Height * .99f) - watermark.Height);
                     break;
                 case 8:
-                    x = (int)((img.Width * (float).5) - (watermark.Width / 2));
-                    y = (int)((img.Height * (float).99) - watermark.Height);
+                    x = (int)((img.Width * .5f) - (watermark.Width / 2));
+                    y = (int)((img.Height * .99f) - watermark.Height);
                     break;
                 case 9:
-                    x = (int)((img.Width * (float).99) - (watermark.Width));
-                    y = (int)((img.Height * (float).99) - watermark.Height);
+                    x = (int)((img.Width * .99f) - (watermark.Width));
+                    y = (int)((img.Height * .99f) - watermark.Height);
                     break;
                 case 10://全屏平铺  适用于目前的营销图，一般用图片水印，所以写在这里吧
                     x = y = 0;
@@ -170,16 +170,16 @@ namespace Privodex.Common.Files
                     wmHeight = img.Height;
                     break;
                 case 11:
-                    x = (int)(img.Width * (float).01);
-                    y = (int)(img.Height * (float).01);
+                    x = (int)(img.Width * .01f);
+                    y = (int)(img.Height * .01f);
                     wmWidth = img.Width;
                     wmHeight = img.Height;
                     break;
                 case 0:
                     break;
                 default:
-                    x = (int)((img.Width * (float).99) - (watermark.Width));
-                    y = (int)((img.Height * (float).99) - watermark.Height);
+                    x = (int)((img.Width * .99f) - (watermark.Width));
+                    y = (int)((img.Height * .99f) - watermark.Height);
                     break;
             }
 
@@ -240,47 +240,47 @@ namespace Privodex.Common.Files
             switch (watermarkStatus)
             {
                 case 1:
-                    x = img.Width * (float).01;
-                    y = img.Height * (float).01;
+                    x = img.Width * .01f;
+                    y = img.Height * .01f;
                     break;
                 case 2:
-                    x = (img.Width * (float).5) - (crSize.Width / 2);
-                    y = img.Height * (float).01f;
+                    x = (img.Width * .5f) - (crSize.Width / 2);
+                    y = img.Height * .01f;
                     break;
                 case 3:
-                    x = (img.Width * (float).99) - crSize.Width;
-                    y = img.Height * (float).01;
+                    x = (img.Width * .99f) - crSize.Width;
+                    y = img.Height * .01f;
                     break;
                 case 4:
-                    x = (img.Width * (float).01);
-                    y = (img.Height * (float).5) - (crSize.Height / 2);
+                    x = (img.Width * .01f);
+                    y = (img.Height * .5f) - (crSize.Height / 2);
                     break;
                 case 5:
-                    x = (img.Width * (float).5) - (crSize.Width / 2);
-                    y = (img.Height * (float).5) - (crSize.Height / 2);
+                    x = (img.Width * .5f) - (crSize.Width / 2);
+                    y = (img.Height * .5f) - (crSize.Height / 2);
                     break;
                 case 6:
-                    x = (img.Width * (float).99) - crSize.Width;
-                    y = (img.Height * (float).5) - (crSize.Height / 2);
+                    x = (img.Width * .99f) - crSize.Width;
+                    y = (img.Height * .5f) - (crSize.Height / 2);
                     break;
                 case 7:
-                    x = (img.Width * (float).01);
-                    y = (img.Height * (float).99) - crSize.Height;
+                    x = (img.Width * .01f);
+                    y = (img.Height * .99f) - crSize.Height;
                     break;
                 case 8:
-                    x = (img.Width * (float).5) - (crSize.Width / 2);
-                    y = (img.Height * (float).99) - crSize.Height;
+                    x = (img.Width * .5f) - (crSize.Width / 2);
+                    y = (img.Height * .99f) - crSize.Height;
                     break;
                 case 9:
-                    x = (img.Width * (float).99) - crSize.Width;
-                    y = (img.Height * (float).99) - crSize.Height;
+                    x = (img.Width * .99f) - crSize.Width;
+                    y = (img.Height * .99f) - crSize.Height;
                     break;
                 case 10://全屏平铺
                     x = y = 0;
                     break;
                 default:
-                    x = (img.Width * (float).99) - crSize.Width;
-                    y = (img.Height * (float).99) - crSize.Height;
+                    x = (img.Width * .99f) - crSize.Width;
+                    y = (img.Height * .99f) - crSize.Height;
                     break;
             }
 

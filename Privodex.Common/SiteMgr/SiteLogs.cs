@@ -38,7 +38,7 @@ namespace Privodex.Common.SiteMgr
 
                   // One file per log type per day: the type description is prefixed to the date,
                   // for example "<description>2024-03-05.xml".
-                  string strLogFile = System.Web.HttpContext.Current.Server.MapPath(@"/html/xmldata/" + Privodex.Common.Config.SiteInfoConfig._WebSetting.SiteFilesDir + "/SiteLogs/" + Privodex.Common.Enum.SiteLogsTypeDescription.GetDescription((Privodex.Common.Enum.EnumSiteLogsType)(enumSiteLogsType)) + dtNow.ToString("yyyy-MM-dd") + ".xml");
+                  string strLogFile = System.Web.HttpContext.Current.Server.MapPath(@"/html/xmldata/" + Privodex.Common.Config.SiteInfoConfig._WebSetting.SiteFilesDir + "/SiteLogs/" + Privodex.Common.Enum.SiteLogsTypeDescription.GetDescription(enumSiteLogsType) + dtNow.ToString("yyyy-MM-dd") + ".xml");
 
                 // A missing file is created with the SiteLogs root and the first Log element
                 // together; otherwise the whole document is loaded, appended to and rewritten.
