@@ -9,8 +9,8 @@ namespace Privodex.Common.SiteMgr
 {
     public class Drives
     {
-        private static PerformanceCounter _pfcCu;
-        private static ComputerInfo _cpuInf;
+        private static PerformanceCounter _cpuCounter;
+        private static ComputerInfo _computerInfo;
 
         /// <summary>
         /// Both shared fields are set only here, so create an instance before calling the static
@@ -19,8 +19,8 @@ namespace Privodex.Common.SiteMgr
         public Drives()
         {
             // A new counter's first NextValue normally reports 0, so the first CPU reading is 0.
-            _pfcCu = new PerformanceCounter("Processor", "% Processor Time", "_Total");
-            _cpuInf = new ComputerInfo();
+            _cpuCounter = new PerformanceCounter("Processor", "% Processor Time", "_Total");
+            _computerInfo = new ComputerInfo();
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Privodex.Common.SiteMgr
         public static double GetCpuPercent()
         {
             //取得当前CPU使用率
-            return Math.Round(_pfcCu.NextValue(), 2, MidpointRounding.AwayFromZero);
+            return Math.Round(_cpuCounter.NextValue(), 2, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -37,8 +37,8 @@ namespace Privodex.Common.SiteMgr
         /// </summary>
         public static double GetMemoryPercent()
         {
-            decimal availablePhysicalMemory = Convert.ToDecimal(_cpuInf.AvailablePhysicalMemory);
-            decimal totalPhysicalMemory = Convert.ToDecimal(_cpuInf.TotalPhysicalMemory);
+            decimal availablePhysicalMemory = Convert.ToDecimal(_computerInfo.AvailablePhysicalMemory);
+            decimal totalPhysicalMemory = Convert.ToDecimal(_computerInfo.TotalPhysicalMemory);
             // With 8192 MB total and 2048 MB available this gives 75.00; a zero total throws
             // DivideByZeroException.
             return Math.Round(Convert.ToDouble((totalPhysicalMemory - availablePhysicalMemory) / (totalPhysicalMemory) * 100), 2, MidpointRounding.AwayFromZero);
@@ -52,13 +52,13 @@ namespace Privodex.Common.SiteMgr
         {
             // DiskFlag keeps the caller's text unchanged, unlike the stripped letter from
             // GetAllHardDiskInfo.
-            var drives = new DriveInfo(diskFlag);
+            var drive = new DriveInfo(diskFlag);
             return new HardDiskInfo
             {
                 DiskFlag = diskFlag,
-                DiskName = drives.Name,
-                FreeSpace = GetDriveData(drives.AvailableFreeSpace),
-                TotalSpace = GetDriveData(drives.TotalSize),
+                DiskName = drive.Name,
+                FreeSpace = GetDriveData(drive.AvailableFreeSpace),
+                TotalSpace = GetDriveData(drive.TotalSize),
             };
         }
 
@@ -68,9 +68,9 @@ namespace Privodex.Common.SiteMgr
         public static IEnumerable<HardDiskInfo> GetAllHardDiskInfo()
         {
             var allHardDisk = new List<HardDiskInfo>();
-            var driveses = DriveInfo.GetDrives();
+            var drives = DriveInfo.GetDrives();
 
-            foreach (var drive in driveses)
+            foreach (var drive in drives)
             {
                 // Size properties throw on drives that are not ready.
                 if (drive.IsReady)
@@ -97,7 +97,7 @@ namespace Privodex.Common.SiteMgr
         private static double GetDriveData(long data)
         {
             // Converts bytes to megabytes: 1073741824 / 1024 / 1024 = 1024.
-            return data / Convert.ToDouble(1024) / Convert.ToDouble(1024);
+            return data / 1024D / 1024D;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Privodex.Common.SiteMgr
         /// </summary>
         public static void Dispose()
         {
-            _pfcCu.Dispose();
+            _cpuCounter.Dispose();
         }
     }
 
