@@ -308,15 +308,15 @@ namespace Privodex.Common.Files
                 Directory.CreateDirectory(newDirPath);
             }
             // 文件
-            foreach (FileInfo fileArray in oldDirInfo.GetFiles())
+            foreach (FileInfo fileInfo in oldDirInfo.GetFiles())
             {
-                File.Copy(fileArray.FullName, newDirPath + @"\" + fileArray.Name, true);
+                File.Copy(fileInfo.FullName, newDirPath + @"\" + fileInfo.Name, true);
             }
             // 子文件夹
-            foreach (DirectoryInfo dirArray in oldDirInfo.GetDirectories())
+            foreach (DirectoryInfo childDirInfo in oldDirInfo.GetDirectories())
             {
                 DirectoryInfo subDirInfo = new DirectoryInfo(newDirPath);
-                CopyDir(dirArray, subDirInfo);
+                CopyDir(childDirInfo, subDirInfo);
             }
         }
         /// <summary>

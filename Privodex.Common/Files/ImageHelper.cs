@@ -17,34 +17,34 @@ namespace Privodex.Common.Files
     {
         public void ConvertTiff2Jpeg(string tiffFileName, string jpegFileName,bool isDelOri=false)
         {
-            System.Drawing.Image wzimg = null, newimg = null;
+            System.Drawing.Image tiffImage = null, frameImage = null;
             Bitmap bitmapResult = null; Graphics graphicsResult = null;
             try
             {
-                wzimg = System.Drawing.Image.FromFile(tiffFileName);
-                int frameCount = wzimg.GetFrameCount(FrameDimension.Page);
+                tiffImage = System.Drawing.Image.FromFile(tiffFileName);
+                int frameCount = tiffImage.GetFrameCount(FrameDimension.Page);
                 int width, height;
                 for (int i = 0; i < frameCount; i++)
                 {
-                    wzimg.SelectActiveFrame(FrameDimension.Page, i);//这句很重要
-                    wzimg.Save(jpegFileName + ".part" + i + ".jpg", ImageFormat.Jpeg);
+                    tiffImage.SelectActiveFrame(FrameDimension.Page, i);//这句很重要
+                    tiffImage.Save(jpegFileName + ".part" + i + ".jpg", ImageFormat.Jpeg);
                 }
-                width = wzimg.Width;
-                height = wzimg.Height * frameCount;
+                width = tiffImage.Width;
+                height = tiffImage.Height * frameCount;
                 bitmapResult = new Bitmap(width, height);
                 graphicsResult = Graphics.FromImage(bitmapResult);
                 for (int i = 0; i < frameCount; i++)
                 {
                     string strFileName = jpegFileName + ".part" + i + ".jpg";
-                    newimg = System.Drawing.Image.FromFile(strFileName);
-                    graphicsResult.DrawImage(newimg, 0, newimg.Height * i, newimg.Width, newimg.Height);
-                    newimg.Dispose();
+                    frameImage = System.Drawing.Image.FromFile(strFileName);
+                    graphicsResult.DrawImage(frameImage, 0, frameImage.Height * i, frameImage.Width, frameImage.Height);
+                    frameImage.Dispose();
                     File.Delete(strFileName);//删除
                 }
                 bitmapResult.Save(jpegFileName, ImageFormat.Jpeg);
                 graphicsResult.Dispose();
                 bitmapResult.Dispose();
-                wzimg.Dispose();
+                tiffImage.Dispose();
                 if (isDelOri)
                 {
                     new FileInfo(tiffFileName).Delete();
@@ -65,27 +65,27 @@ namespace Privodex.Common.Files
                 {
                     bitmapResult.Dispose();
                 }
-                if (wzimg != null)
+                if (tiffImage != null)
                 {
-                    wzimg.Dispose();
+                    tiffImage.Dispose();
                 }
             }
         }
         public void ConvertTiff2Jpeg(DirectoryInfo aimDir, bool isDelOri = false)
         {
 
-            foreach (FileInfo FileArray in aimDir.GetFiles())
+            foreach (FileInfo file in aimDir.GetFiles())
             {
-                if (FileArray.Extension.ToLower() == ".tif")
+                if (file.Extension.ToLower() == ".tif")
                 {
 
-                    string jpegF = Path.ChangeExtension(FileArray.FullName, ".jpg");
-                    ConvertTiff2Jpeg(FileArray.FullName, jpegF,isDelOri);
+                    string jpegF = Path.ChangeExtension(file.FullName, ".jpg");
+                    ConvertTiff2Jpeg(file.FullName, jpegF,isDelOri);
                 }
             }
-            foreach (DirectoryInfo clip in aimDir.GetDirectories())
+            foreach (DirectoryInfo subDir in aimDir.GetDirectories())
             {
-                ConvertTiff2Jpeg(clip,isDelOri);
+                ConvertTiff2Jpeg(subDir,isDelOri);
             }
         }
         /// <summary>

@@ -413,7 +413,7 @@ namespace Privodex.Common.Files
 
             double wLen = Math.Sqrt(Math.Pow(width, 2) + Math.Pow(height, 2));
             int[] attempts = { 280, 276, 272, 268, 264, 260, 256, 252, 248, 244, 240, 236, 232, 228, 224, 220, 216, 212, 208, 204, 200, 196, 192, 188, 184, 180, 176, 172, 168, 164, 160, 156, 152, 148, 144, 140, 136, 132, 128, 124, 120, 116, 112, 108, 104, 100, 96, 92, 88, 84, 80, 76, 72, 68, 64, 60, 56, 52, 48, 44, 40, 36, 32, 28, 24, 20, 16, 12, 8, 4 };
-            double degtem = (int)(Math.Asin(Convert.ToDouble(height) / wLen) / Math.PI * 180);
+            double angle = (int)(Math.Asin(Convert.ToDouble(height) / wLen) / Math.PI * 180);
             System.Drawing.Font fnt = null;
             SizeF sizef = new SizeF();//记录文字长度
             //计算合适的大小
@@ -431,28 +431,28 @@ namespace Privodex.Common.Files
                 }
             }
 
-            Bitmap bitmap2 = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            Bitmap textAreaBitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 
-            Graphics gWaterCanvas = Graphics.FromImage(bitmap2);
+            Graphics gWaterCanvas = Graphics.FromImage(textAreaBitmap);
 
             gWaterCanvas.TranslateTransform(width / 2, height / 2);
-            gWaterCanvas.RotateTransform((int)-degtem);
+            gWaterCanvas.RotateTransform((int)-angle);
             gWaterCanvas.TranslateTransform(-(sizef.Width / 2), -(sizef.Height / 2));
 
             #region 文字阴影
             PointF ptf = new PointF(0, 0);
             SolidBrush blackBrush = new SolidBrush(Color.FromArgb(255, Color.Black));
-            SolidBrush brush2 = new SolidBrush(Color.FromArgb(255, Color.Black));
+            SolidBrush shadowBrush = new SolidBrush(Color.FromArgb(255, Color.Black));
 
             gWaterCanvas.DrawString(watermarkText, fnt, blackBrush, ptf.X, ptf.Y + 1);
             gWaterCanvas.DrawString(watermarkText, fnt, blackBrush, ptf.X + 1, ptf.Y);
 
-            gWaterCanvas.DrawString(watermarkText, fnt, brush2, ptf.X + 1, ptf.Y + 1);
-            gWaterCanvas.DrawString(watermarkText, fnt, brush2, ptf.X, ptf.Y + 2);
-            gWaterCanvas.DrawString(watermarkText, fnt, brush2, ptf.X + 2, ptf.Y);
+            gWaterCanvas.DrawString(watermarkText, fnt, shadowBrush, ptf.X + 1, ptf.Y + 1);
+            gWaterCanvas.DrawString(watermarkText, fnt, shadowBrush, ptf.X, ptf.Y + 2);
+            gWaterCanvas.DrawString(watermarkText, fnt, shadowBrush, ptf.X + 2, ptf.Y);
 
             blackBrush.Dispose();
-            brush2.Dispose();
+            shadowBrush.Dispose();
             #endregion
 
             gWaterCanvas.SmoothingMode = SmoothingMode.HighQuality;
@@ -464,7 +464,7 @@ namespace Privodex.Common.Files
             gWaterCanvas.Save();
             gWaterCanvas.Dispose();
 
-            bitmap2.Save(fileSavePath, ImageFormat.Png);
+            textAreaBitmap.Save(fileSavePath, ImageFormat.Png);
 
             //水印加盖到图片上
             using (ImageAttributes imageAttributes = new ImageAttributes())
@@ -486,10 +486,10 @@ namespace Privodex.Common.Files
                 ColorMatrix wmColorMatrix = new ColorMatrix(colorMatrixElements);
                 imageAttributes.SetColorMatrix(wmColorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
-                gSrcCanvas.DrawImage(bitmap2, new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), 0, 0, bitmap2.Width, bitmap2.Height, GraphicsUnit.Pixel, imageAttributes);   //重绘图片，设置图片属性，比如透明度等                
+                gSrcCanvas.DrawImage(textAreaBitmap, new Rectangle(0, 0, textAreaBitmap.Width, textAreaBitmap.Height), 0, 0, textAreaBitmap.Width, textAreaBitmap.Height, GraphicsUnit.Pixel, imageAttributes);   //重绘图片，设置图片属性，比如透明度等                
                 gSrcCanvas.Dispose();
             }
-            bitmap2.Dispose();
+            textAreaBitmap.Dispose();
         }
 
         /// <summary>

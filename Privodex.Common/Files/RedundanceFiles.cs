@@ -28,20 +28,20 @@ namespace Privodex.Common.Files
             //打开文件并创建对象
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.Load(strFileXmlPath);
-            XmlNode oCat = xmldoc.SelectSingleNode("//RedundanceFiles");
+            XmlNode filesNode = xmldoc.SelectSingleNode("//RedundanceFiles");
             //删除节点
             if (strDeleteFileName.Length > 0)
             {
                 XmlNode xnChildNode = xmldoc.SelectSingleNode("//RedundanceFiles/File[@path='" + strFilePath + strDeleteFileName + "']");
                 if (xnChildNode != null)
                 {
-                    oCat.RemoveChild(xnChildNode);
+                    filesNode.RemoveChild(xnChildNode);
                 }
             }
-            XmlElement fot = xmldoc.CreateElement("File");
-            fot.SetAttribute("path", strFilePathName);
-            fot.SetAttribute("datetime", DateTime.Now.ToString());
-            oCat.AppendChild(fot);
+            XmlElement fileElement = xmldoc.CreateElement("File");
+            fileElement.SetAttribute("path", strFilePathName);
+            fileElement.SetAttribute("datetime", DateTime.Now.ToString());
+            filesNode.AppendChild(fileElement);
             xmldoc.Save(strFileXmlPath);
         }
         /// <summary>
@@ -60,12 +60,12 @@ namespace Privodex.Common.Files
             //打开文件并创建对象
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.Load(strFileXmlPath);
-            XmlNode oCat = xmldoc.SelectSingleNode("//RedundanceFiles");
+            XmlNode filesNode = xmldoc.SelectSingleNode("//RedundanceFiles");
             //删除节点
             XmlNode xnChildNode = xmldoc.SelectSingleNode("//RedundanceFiles/File[@path='" + strDelFilePath + "']");
             if (xnChildNode != null)
             {
-                oCat.RemoveChild(xnChildNode);
+                filesNode.RemoveChild(xnChildNode);
             }
             xmldoc.Save(strFileXmlPath);
         }

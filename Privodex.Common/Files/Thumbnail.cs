@@ -274,24 +274,24 @@ namespace Privodex.Common.Files
             }
 
             //新建一个bmp图片
-            Bitmap bitmap2 = new Bitmap(towidth, toheight);
+            Bitmap newBitmap = new Bitmap(towidth, toheight);
 
             //新建一个画板
-            Graphics g2 = Graphics.FromImage(bitmap2);
+            Graphics newGraphics = Graphics.FromImage(newBitmap);
             //设置高质量插值法
-            g2.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            newGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             //设置高质量,低速度呈现平滑程度
-            g2.SmoothingMode = SmoothingMode.HighQuality;
+            newGraphics.SmoothingMode = SmoothingMode.HighQuality;
             //清空画布并以透明背景色填充
-            g2.Clear(Color.Transparent);
+            newGraphics.Clear(Color.Transparent);
 
             //在指定位置并且按指定大小绘制原图片的指定部分
-            g2.DrawImage(bitmap, new Rectangle(0, 0, towidth, toheight),
+            newGraphics.DrawImage(bitmap, new Rectangle(0, 0, towidth, toheight),
                 new Rectangle(x, y, ow, oh),
                 GraphicsUnit.Pixel);
-            g2.Dispose();
+            newGraphics.Dispose();
 
-            return bitmap2;
+            return newBitmap;
         }
 
         /// <summary>
@@ -392,11 +392,11 @@ namespace Privodex.Common.Files
             System.Drawing.Image image = System.Drawing.Image.FromStream(new MemoryStream(byteData));
 
             //创建高宽
-            Bitmap bitMap1 = new Bitmap(cropWidth, cropHeight);
+            Bitmap cropBitmap = new Bitmap(cropWidth, cropHeight);
 
             try
             {
-                using (Graphics g = System.Drawing.Graphics.FromImage(bitMap1))
+                using (Graphics g = System.Drawing.Graphics.FromImage(cropBitmap))
                 {
                     g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;//指定高质量的双立方插值法。执行预先筛选以确保高质量的收缩。
                     g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;//指定消除锯齿的呈现。
@@ -405,7 +405,7 @@ namespace Privodex.Common.Files
                     //画图片（开始对象：左、上、要裁剪的宽、高）延伸值指定要绘制的图像部分，以像素为单位进行度量。
                     g.DrawImage(image, new Rectangle(0, 0, cropWidth, cropHeight), X, Y, cropWidth, cropHeight, GraphicsUnit.Pixel);
                     //创建缩略图形处理图片
-                    Image m = new Bitmap(bitMap1, maxWidth, maxHeight);
+                    Image m = new Bitmap(cropBitmap, maxWidth, maxHeight);
                     using (MemoryStream ms = new MemoryStream())
                     {
                         //保存缩略图
@@ -428,7 +428,7 @@ namespace Privodex.Common.Files
             {
                 //如果图片没有关闭就关闭它
                 image.Dispose();
-                bitMap1.Dispose();
+                cropBitmap.Dispose();
             }
         }
 

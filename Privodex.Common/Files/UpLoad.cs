@@ -99,8 +99,8 @@ namespace Privodex.Common.Files
 
         private string DealImgUpLoad(HttpPostedFile _postedFile, int _isWater, string modules, string strDelFileName, string fileSavePath, string fileExt)
         {
-            var orfFile = Image.FromStream(_postedFile.InputStream);
-            orfFile.Dispose();
+            var image = Image.FromStream(_postedFile.InputStream);
+            image.Dispose();
 
             //生成文件名：主文件名(时间加随机字符)＋文件类型
             string fileSaveName = RandomData.GetIdentityCode(true, "yyyyMMddHHmmssff") + "." + fileExt;
