@@ -58,14 +58,14 @@ namespace Privodex.Common.Config
                 XmlNodeList xnlModuleArray = _xmlDocu.SelectNodes("//Modules/Module");
                 foreach (XmlNode xn in xnlModuleArray)
                 {
-                    string strp_modelname = xn.Attributes["Name"].InnerText;
+                    string strModuleName = xn.Attributes["Name"].InnerText;
                     string serverName = xn.Attributes["Server"].InnerText;
                     string originalDir = xn.Attributes["OriginalDir"].InnerText;
                     Dictionary<string, UploadFileInfo> tmpInfo = new Dictionary<string, UploadFileInfo>();
                     // Each module's dictionary starts with an entry for the module itself, with
                     // IsImage false and no DirName or size. A child whose Name equals the module name
                     // replaces it, and later duplicate child names replace earlier ones.
-                    tmpInfo[strp_modelname] = new UploadFileInfo { Name = strp_modelname, ServerName = serverName, OriginalDir = originalDir, IsImage = false };
+                    tmpInfo[strModuleName] = new UploadFileInfo { Name = strModuleName, ServerName = serverName, OriginalDir = originalDir, IsImage = false };
                     // Every child of a Module must be an element with Name, DirName, Width, Height and
                     // Priority attributes; a missing attribute throws.
                     foreach (XmlNode xntemp in xn.ChildNodes)
@@ -86,7 +86,7 @@ namespace Privodex.Common.Config
                         info.Priority = xntemp.Attributes["Priority"].InnerText;
                         tmpInfo[info.Name] = info;
                     }
-                    dicFiles[strp_modelname] = tmpInfo;
+                    dicFiles[strModuleName] = tmpInfo;
                 }
             }
             return dicFiles;

@@ -89,9 +89,9 @@ namespace Privodex.Common.Config
             LoadXmlFile();
             // Every child node of Sites goes through ToIniModel, so the element must contain only
             // Site elements.
-            XmlNode xnlProductArray = _xmlDocu.SelectSingleNode("//Sites");
+            XmlNode xnSites = _xmlDocu.SelectSingleNode("//Sites");
             WebSetting ws = null;
-            foreach (XmlNode xn in xnlProductArray.ChildNodes)
+            foreach (XmlNode xn in xnSites.ChildNodes)
             {
                 ws = ToIniModel(xn);
                 lstWebStates.Add(ws);
