@@ -142,11 +142,11 @@ namespace Privodex.Common
             strGetMac = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             p.Dispose();
-            Regex rp = new Regex("\\w+\\-\\w+\\-\\w+\\-\\w+\\-\\w+\\-\\w\\w");
-            Match p2 = rp.Match(strGetMac);
-            if (p2.ToString() != "")
+            Regex macRegex = new Regex("\\w+\\-\\w+\\-\\w+\\-\\w+\\-\\w+\\-\\w\\w");
+            Match macMatch = macRegex.Match(strGetMac);
+            if (macMatch.ToString() != "")
             {
-                return p2.ToString();
+                return macMatch.ToString();
             }
             else
             {

@@ -34,14 +34,13 @@ namespace Privodex.Common.SiteMgr
         /// <param name="mgrThreadId">线程ID</param>
        public static void ToDisposeThread(string mgrThreadId)
        {
-           ProcessThread myt =GetThreadById(mgrThreadId);
+           ProcessThread thread =GetThreadById(mgrThreadId);
          
-           if (myt != null)
+           if (thread != null)
            {
                // Dispose only releases this ProcessThread wrapper; the operating-system thread
                // keeps running.
-               myt.Dispose();
-               myt = null;
+               thread.Dispose();
            }
        }
 
