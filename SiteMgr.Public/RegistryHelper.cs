@@ -20,12 +20,12 @@ namespace SiteMgr.Public
         public string GetRegistryData(RegistryKey root, string subkey, string name)
         {
             string RegData = "";
-            RegistryKey Root = root.OpenSubKey(subkey, false);
-            if (Root != null)
+            RegistryKey key = root.OpenSubKey(subkey, false);
+            if (key != null)
             {
                 // A missing subkey or value both yield an empty string.
-                RegData = Root.GetValue(name, "").ToString();
-                Root.Close();
+                RegData = key.GetValue(name, "").ToString();
+                key.Close();
             }
             return RegData;
         }
@@ -53,19 +53,18 @@ namespace SiteMgr.Public
         /// <param name="name"></param>
         public void DeleteRegist(RegistryKey root, string subkey, string name)
         {
-            // The local named Registry hides the Microsoft.Win32.Registry class here. The subkey
-            // must exist, since OpenSubKey returns null for a missing one.
-            RegistryKey Registry = root.OpenSubKey(subkey, true);
+            // The subkey must exist, since OpenSubKey returns null for a missing one.
+            RegistryKey key = root.OpenSubKey(subkey, true);
             // Deletes the child key called name with everything under it; nothing happens if there
             // is none.
-            foreach(string KeyName in Registry.GetSubKeyNames())
+            foreach(string keyName in key.GetSubKeyNames())
             {
-                if (string.Equals(KeyName, name, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(keyName, name, StringComparison.OrdinalIgnoreCase))
                 {
-                    Registry.DeleteSubKeyTree(name);
+                    key.DeleteSubKeyTree(name);
                 }
             }
-            Registry.Close();
+            key.Close();
         }
         /// <summary>
         /// 判断是否已是存在的注册表项
