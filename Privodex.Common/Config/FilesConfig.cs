@@ -75,7 +75,7 @@ namespace Privodex.Common.Config
                         info.ServerName = serverName;
                         info.OriginalDir = originalDir;
                         // Any non-blank child Name marks the entry as an image.
-                        info.IsImage = string.IsNullOrWhiteSpace(info.Name) ? false : true;
+                        info.IsImage = !string.IsNullOrWhiteSpace(info.Name);
                         info.DirName = xntemp.Attributes["DirName"].InnerText;
                         string widthtemp = xntemp.Attributes["Width"].InnerText;
                         // A blank Width or Height becomes 0; non-numeric text makes int.Parse throw

@@ -157,7 +157,7 @@ namespace Privodex.Common.Config
                 TemplatePath = xn["TemplatePath"].InnerText,
                 CrumbsPath = xn["CrumbsPath"].InnerText,
                 IsStaticSite = int.Parse(xn["IsStaticSite"].InnerText),
-                IsSSO = xn["IsSSO"].InnerText == "0" ? false : true,
+                IsSSO = xn["IsSSO"].InnerText != "0",
                 ReadOnlineType = int.Parse(xn["ReadOnlineType"].InnerText)
             };
         }
@@ -237,7 +237,7 @@ namespace Privodex.Common.Config
                 xnSite["CrumbsPath"].InnerText = mode.CrumbsPath;
                 xnSite["IsStaticSite"].InnerText = mode.IsStaticSite.ToString();
                 // Written as "1" or "0" so ToIniModel reads it back as the same bool.
-                xnSite["IsSSO"].InnerText = mode.IsSSO == true ? "1" : "0";
+                xnSite["IsSSO"].InnerText = mode.IsSSO ? "1" : "0";
                 xnSite["ReadOnlineType"].InnerText = mode.ReadOnlineType.ToString();
                 SaveXmlFile();
                 // Rebuilds the cached site list for the current host only; lists cached under other

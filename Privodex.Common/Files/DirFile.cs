@@ -40,7 +40,7 @@ namespace Privodex.Common.Files
         /// <returns>true:存在 false:不存在</returns>
         public static bool FileExists(string dirFile)
         {
-            return File.Exists(dirFile.Contains(@":\") || dirFile.Contains(":/") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)) ? true : false;
+            return File.Exists(dirFile.Contains(@":\") || dirFile.Contains(":/") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile));
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Privodex.Common.Files
         /// <returns>true:存在 false:不存在</returns>
         public static bool DirExists(string dirFile)
         {
-            return Directory.Exists(dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile)) ? true : false;
+            return Directory.Exists(dirFile.Contains(@":\") || dirFile.Contains("://") || dirFile.StartsWith(HttpRuntime.AppDomainAppPath) ? dirFile : HttpContext.Current.Server.MapPath(dirFile));
         }
         /// <summary>
         /// 创建指定物理路径的文件

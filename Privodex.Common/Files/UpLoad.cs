@@ -84,7 +84,7 @@ namespace Privodex.Common.Files
             #region 剪切缩略图操作
             string postedExt = _postedFile.FileName.Substring(_postedFile.FileName.LastIndexOf(".") + 1);
             bool bGraphFlag = DirFile.CheckFileExt("BMP|JPEG|JPG|GIF|PNG|TIFF", postedExt);
-            if (bGraphFlag == true)
+            if (bGraphFlag)
             {
                 //生成缩略图
                 Thumbnail.MakeAllThumbnail(serverFilePath, fileSavePath, fileSaveName, modules, strDelFileName, _isWater);//表示文件内容必须是图片才可生成缩略图，否则程序会出现bug
