@@ -19,7 +19,7 @@ namespace Privodex.Common.Controls
         /// <param name="strUrlSuffix">url后缀</param>
         public static string GetNetPager(int rowSum, int pageSize, int curPageIndex, string strUrlSuffix)
         {
-            decimal size = Math.Ceiling(decimal.Parse(rowSum.ToString()) / decimal.Parse(pageSize.ToString()));
+            decimal size = Math.Ceiling((decimal)rowSum / pageSize);
             int totalPage = rowSum == 0 ? 0 : Convert.ToInt32(size);
             //小于等于1页不生成搜索条
             if (totalPage <= 1)
@@ -66,7 +66,7 @@ namespace Privodex.Common.Controls
         /// <param name="strUrlSuffix">url后缀</param>
         public static string GetNetPager(int rowSum, int pageSize, int curPageIndex, int iCountNum, string strUrlSuffix)
         {
-            decimal size = Math.Ceiling(decimal.Parse(rowSum.ToString()) / decimal.Parse(pageSize.ToString()));
+            decimal size = Math.Ceiling((decimal)rowSum / pageSize);
             int totalPage = rowSum == 0 ? 0 : Convert.ToInt32(size);
             //小于等于1页不生成搜索条
             if (totalPage <= 1)
@@ -122,7 +122,7 @@ namespace Privodex.Common.Controls
                 strUrl = Regex.Replace(strUrl, "(?<=[?&])page=[^&]*&?", "").TrimEnd('?', '&');
             strUrl += strUrl.Contains("?") ? "&page=" : "?page=";
 
-            decimal size = Math.Ceiling(decimal.Parse(rowSum.ToString()) / decimal.Parse(pageSize.ToString()));
+            decimal size = Math.Ceiling((decimal)rowSum / pageSize);
             int totalPage = rowSum == 0 ? 0 : Convert.ToInt32(size);
             //小于等于1页不生成搜索条
             if (totalPage <= 1)
