@@ -131,14 +131,13 @@ namespace Privodex.Common
             string strGetMac = "";
             #region 设置nbtstat进程属性
             ProcessStartInfo ps = new ProcessStartInfo();
-            Process p = new Process();
             ps.FileName = "nbtstat";
             ps.RedirectStandardInput = false;
             ps.RedirectStandardOutput = true;
             ps.Arguments = "-a \"" + Ip.Replace("\"", "") + "\"";
             ps.UseShellExecute = false;
             #endregion
-            p = Process.Start(ps);
+            Process p = Process.Start(ps);
             strGetMac = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             p.Dispose();
