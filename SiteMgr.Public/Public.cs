@@ -47,12 +47,12 @@ namespace SiteMgr.Public
 
                     DateTime now = DateTime.Now;
                     string path = now.ToString("yyyy-MM-dd");
-                    string floderPath = "~/Logss/" + now.ToString("yyyyMMdd") + "/";
-                    if (!Directory.Exists(GetFullPath(floderPath)))
+                    string folderPath = "~/Logss/" + now.ToString("yyyyMMdd") + "/";
+                    if (!Directory.Exists(GetFullPath(folderPath)))
                     {
-                        Directory.CreateDirectory(GetFullPath(floderPath));
+                        Directory.CreateDirectory(GetFullPath(folderPath));
                     }
-                    path = GetFullPath(floderPath) + path;
+                    path = GetFullPath(folderPath) + path;
                     // Files are named <day>_N.txt; once _N passes 10 MB the next number is tried,
                     // so _1 fills first, then _2, and so on.
                     path = ToGetCurLogFilePath(path, 1);

@@ -46,9 +46,9 @@ namespace Privodex.Common.Email
                 client.EnableSsl = true;
             }
             //邮件地址
-            MailAddress Fromer = new MailAddress(strfrom, nickName);
-            MailAddress ToMer = new MailAddress(strto);
-            MailMessage mm = new MailMessage(Fromer, ToMer);
+            MailAddress fromAddress = new MailAddress(strfrom, nickName);
+            MailAddress toAddress = new MailAddress(strto);
+            MailMessage mm = new MailMessage(fromAddress, toAddress);
             mm.Subject = subj;
             mm.Body = bodys;
             mm.BodyEncoding = Encoding.Default;
@@ -71,8 +71,8 @@ namespace Privodex.Common.Email
             {
                 for (int i = 0; i < files.Length; i++)
                 {
-                    Attachment attchment = new Attachment(files[i]);
-                    mailMessage.Attachments.Add(attchment);
+                    Attachment attachment = new Attachment(files[i]);
+                    mailMessage.Attachments.Add(attachment);
                 }
             }
             if (isAuthentication)

@@ -9,7 +9,7 @@ using Privodex.Common.SiteMgr;
 namespace Privodex.Common.Json
 {
     /// <summary>
-    /// Json基本类，需要NewtonSoft.dll程序集
+    /// Json基本类，需要Newtonsoft.Json.dll程序集
     /// </summary>
     public class JsonHelper
     {
