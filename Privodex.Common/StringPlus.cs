@@ -29,9 +29,9 @@ namespace Privodex.Common
         /// <summary>
         /// 按指定分隔符拆分字符串，略去空项
         /// </summary>
-        public static string[] GetSubStringList(string o_str, char sepeater)
+        public static string[] GetSubStringList(string str, char separator)
         {
-            return o_str.Split(new char[] { sepeater }, StringSplitOptions.RemoveEmptyEntries);
+            return str.Split(new char[] { separator }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

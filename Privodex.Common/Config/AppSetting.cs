@@ -72,8 +72,7 @@ namespace Privodex.Common.Config
         {
             get
             {
-                string url_Authority = string.Empty;
-                url_Authority = HttpContext.Current.Request.Url.Authority.Replace(".", "_").Replace(":", "_");
+                string url_Authority = HttpContext.Current.Request.Url.Authority.Replace(".", "_").Replace(":", "_");
                 // With managed thread id 12 on "a.b:81" this gives "12a_b_81_Authority". The key
                 // is rebuilt on every read, so a value set through the setter is replaced at the
                 // next get.
